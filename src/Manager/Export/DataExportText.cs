@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using MediaBase.Data;
+using MediaBase.Data.Structure;
+using System.Text;
+
+namespace MediaBase.Manager.Export
+{
+    /// <summary>
+    /// Class for exporting media data to .txt or csv file
+    /// </summary>
+    class DataExportText
+    {
+        private string createHeader(EntryBase data, List<bool?> checkedList, string seperator)
+        {
+            string row = string.Empty;
+            var keys = data.ExchangeContainer.Keys.ToList();
+            for (int i = 0; i < keys.Count(); i++)
+            {
+                bool? isChecked;
+                try
+                {
+                    isChecked = checkedList[i];
+                }
+                catch
+                {
+                    isChecked = null;
+                }
+                if (isChecked == true)
+                {
+                    row = row + keys[i] + seperator;
+                }
+            }
+            return row;
+        }
+
+        private string CreateEntryRow(EntryBase data, List<bool?> checkedList, string seperator)
+        {
+            var exchange = data.ExchangeContainer.Values.ToList();
+            string row = string.Empty;
+            for (int i = 0; i < exchange.Count; i++)
+            {
+                bool? isChecked;
+                try
+                {
+                    isChecked = checkedList[i];
+                }
+                catch
+                {
+                    isChecked = null;
+                }
+                if (isChecked == true)
+                {
+                    if (exchange[i] != null)
+                    {
+                        exchange[i] = RemoveTags(exchange[i].ToString());
+                        row += exchange[i].ToString().Replace(seperator, " ").Replace(System.Environment.NewLine, string.Empty);
+                        row += seperator;
+                    }
+                    else
+                    {
+                        row += " " + seperator;
+                    }
+                }
+            }
+            return row;
+        }
+
+        private Regex regexObject = new Regex(@"\{\*?\\[^{}]+}|[{}]|\\\n?[A-Za-z]+\n?(?:-?\d+)?[ ]?");
+
+        public string RemoveTags(string rtfText)
+        {
+            if (string.IsNullOrEmpty(rtfText))
+                return string.Empty;
+
+            var text = regexObject.Replace(rtfText, "");
+
+            return text.Replace("}", "");
+        }
+
+        public void Export(string filename, string seperator, SortableObservableCollection<EntryBase> data, List<bool?> checkedList)
+        {
+            //Get the type to export
+			var encoding = Encoding.Default;
+			if(filename.EndsWith(".csv"))
+			{
+				encoding  = Encoding.GetEncoding("ISO-8859-15");
+			}
+			StreamWriter file = new StreamWriter(filename, false, encoding);
+
+            string headerLine = createHeader(data.First(), checkedList, seperator);
+            file.WriteLine(headerLine);
+            foreach (var entry in data)
+            {
+                string row = CreateEntryRow(entry, checkedList, seperator);
+                file.WriteLine(row);
+            }
+            file.Close();
+        }
+    }
+}

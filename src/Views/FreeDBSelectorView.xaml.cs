@@ -1,0 +1,45 @@
+using System.Windows;
+using System.Windows.Controls;
+
+
+namespace MediaBase.Views
+{
+    /// <summary>
+    /// Interaktionslogik für FreeDBSelectorView.xaml
+    /// </summary>
+    public partial class FreeDBSelectorView : Window
+    {
+        public FreeDBSelectorView(Freedb.QueryResultCollection qrColl)
+        {
+            InitializeComponent();
+            this.listBox1.ItemsSource = qrColl;
+        }
+
+        public Freedb.QueryResult ShowQueryDialog()
+        {
+            ShowDialog();
+            // Without a selection, as after Abort or closing the window, the first result is
+            // returned. An empty collection makes Items[0] throw.
+            return (Freedb.QueryResult)(this.listBox1.SelectedItem ?? this.listBox1.Items[0]);
+        }
+
+        private void entrySelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (this.listBox1.SelectedItem != null)
+            {
+                // OK becomes enabled on the first selection and is never disabled again.
+                this.ok.IsEnabled = true;
+            }
+        }
+
+        private void ok_Click(object sender, RoutedEventArgs e)
+        {
+            Close();            
+        }
+
+        private void abort_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+    }
+}
