@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using MediaBase.Data;
-using MediaBase.Data.Manager;
 using MediaBase.Data.Structure;
 using MediaBase.Manager.RatingManager;
 using MediaBase.Manager.StatisticsManager;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using MediaBase.Manager.Database;
 using MediaBase.Manager.RatingManager;
 
 namespace MediaBase.Data

@@ -1,4 +1,3 @@
-using MediaBase.Controls;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -12,9 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Forms.DataVisualization.Charting;
 using MediaBase.Manager.LanguagesManager;
-using MediaBase.Lng;
 using System.Windows.Forms;
-using MediaBase.Functions;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using MediaBase.Data.Structure;

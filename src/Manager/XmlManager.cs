@@ -14,11 +14,9 @@ namespace MediaBase.Manager
     using System.Windows.Media.Animation;
     using System.Xml;
 
-    using Google.GData.Spreadsheets;
 
     using MediaBase.Data;
     using MediaBase.Manager;
-    using MediaBase.Manager.ObservableCollectionMarshaling;
 
     #endregion
 

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using MediaBase.Data;
-using MediaBase.Logic;
 using MediaBase.ViewModels;
 using MediaBase.Views.PopupViews;
 

@@ -62,10 +62,10 @@ namespace MediaBase.Views
             var vm = new MaskViewModel(new MaskSoftware(mainview));
 
             // inject the selected Software object to mask
-            vm.InjectDataContext(((Data.DataManager)DataContext).SoftwareSelected);
+            vm.InjectDataContext(((DataManager)DataContext).SoftwareSelected);
 
             // let the mask know what persons already exist
-            vm.InjectPersonList(((Data.DataManager)DataContext).Persons);
+            vm.InjectPersonList(((DataManager)DataContext).Persons);
 
             // ShowDialog returns bool?. Only an explicit true applies the edit.
             var userResponse = vm.Mask.ShowDialog();
@@ -78,15 +78,15 @@ namespace MediaBase.Views
                     vm.Software.Borrower.Entrys.Add(vm.Software);
                     vm.Software.Borrower.Entrys.Remove(vm.UndoSoftware);
                 }
-                ((Data.DataManager)DataContext).Softwares.Remove(vm.UndoSoftware);
-                ((Data.DataManager)DataContext).Softwares.Add(vm.Software);
-                ((Data.DataManager)DataContext).Softwares.Sort(entry => entry.Title,
+                ((DataManager)DataContext).Softwares.Remove(vm.UndoSoftware);
+                ((DataManager)DataContext).Softwares.Add(vm.Software);
+                ((DataManager)DataContext).Softwares.Sort(entry => entry.Title,
                                                                System.ComponentModel.ListSortDirection.Ascending);
             }
 
             // Clearing ItemsSource first forces the ListView to rebind to the same collection.
             ListViewControl.ItemsSource = null;
-            ListViewControl.ItemsSource = ((Data.DataManager)DataContext).Softwares;
+            ListViewControl.ItemsSource = ((DataManager)DataContext).Softwares;
 
         }
 

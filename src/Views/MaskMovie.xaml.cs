@@ -14,7 +14,6 @@ using MediaBase.Manager.Websearch.Amazon;
 using MediaBase.Manager.Websearch.Ozon;
 using MediaBase.Manager.Websearch.OFDB;
 using System.Linq;
-using MediaBase.Data.Meta;
 using MediaBase.Controller;
 
 namespace MediaBase.Views

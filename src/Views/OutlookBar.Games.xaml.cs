@@ -9,7 +9,6 @@ using System.Windows.Data;
 using System.Windows.Threading;
 using System.Xml.XPath;
 using MediaBase.Data;
-using MediaBase.Logic;
 using MediaBase.Data.Structure;
 
 namespace MediaBase.Views

@@ -8,11 +8,9 @@ namespace MediaBase.Manager.MigrationManager
     using MediaBase.Data;
     using System.Windows.Threading;
     using WPFLocalizeExtension.Extensions;
-    using MediaBase.Views.Add;
     using MediaBase.Manager.Websearch;
     using MediaBase.Manager.MigrationManager;
     using System.IO;
-    using MediaBase.Data.Migration.AllMySoftwareMigration;
 
     public class MigrationAllMySoftware : IMigrate
     {

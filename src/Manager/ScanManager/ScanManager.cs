@@ -7,7 +7,6 @@ using MediaBase.Data.Structure;
 using System.IO;
 using MediaBase.Data;
 using MediaBase.Manager;
-using MediaBase.Data.Interface;
 using System.Collections.ObjectModel;
 using System.Windows.Media.Imaging;
 

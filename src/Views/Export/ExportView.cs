@@ -5,11 +5,9 @@ namespace MediaBase.Views.Export
     using System.Windows.Input;
     using MediaBase.Data;
     using MediaBase.Data.Structure;
-    using MediaBase.Views.Add;
     using WPFLocalizeExtension.Extensions;
     using System.Windows.Media.Animation;
     using System.Windows.Controls.Primitives;
-    using MediaBase.Views.MainView;
 
     /// <summary>
     /// Interaction logic for ExportView.xaml

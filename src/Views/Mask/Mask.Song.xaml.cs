@@ -4,7 +4,6 @@ using System.Windows.Controls;
 
 
 using MediaBase.Data;
-using MediaBase.FileFormat;
 
 namespace MediaBase.Views.Mask
 {

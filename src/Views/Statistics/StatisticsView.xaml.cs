@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
-using MediaBase.Classes;
 using System.ComponentModel;
 using MediaBase.Manager.StatisticsManager;
 using System.Windows.Forms.DataVisualization.Charting;

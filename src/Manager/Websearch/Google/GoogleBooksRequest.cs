@@ -226,5 +226,36 @@ namespace MediaBase.Manager.Websearch.Google
                 throw new Exception(error);
             }
         }
+
+        /// <summary>
+        /// HAS_VERSIONS is false, and this always throws NotSupportedException.
+        /// </summary>
+        public List<NameIdContainer> VersionSearch(string id)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// This source only serves books.
+        /// </summary>
+        public Movie ItemLookUp(Movie oldmovie, string id)
+        {
+            throw new NotSupportedException();
+        }
+
+        public Music ItemLookUp(Music oldmusic, string id)
+        {
+            throw new NotSupportedException();
+        }
+
+        public Game ItemLookUp(Game oldgame, string id)
+        {
+            throw new NotSupportedException();
+        }
+
+        public Software ItemLookUp(Software oldsoftware, string id)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MediaBase
+{
+    public partial class App : Application
+    {
+    }
+}
