@@ -246,12 +246,12 @@ namespace MediaBase.Data
         }
 
         /// <summary>
-        /// MemberwiseClone copies fields shallowly, so reference-type fields inherited from
-        /// EntryBase point to the same objects in both books.
+        /// CloneEntry copies fields shallowly, so reference-type fields inherited from EntryBase
+        /// point to the same objects in both books, except DataContainer, which is copied.
         /// </summary>
         public Book Clone()
         {
-            return (Book)this.MemberwiseClone();
+            return (Book)this.CloneEntry();
         }
     }
 }

@@ -202,8 +202,8 @@ namespace MediaBase.Data
             }
         }
         /// <summary>
-        /// The getter returns only the backing field, not anything rebuilt from DataBorrower. The
-        /// setter reads value.ID, so a null value throws NullReferenceException.
+        /// The getter returns only the backing field, not anything rebuilt from DataBorrower. A null
+        /// value, an item given back, clears DataBorrower.
         /// </summary>
         public Person Borrower
         {
@@ -214,7 +214,7 @@ namespace MediaBase.Data
             set
             {
                 _borrower = value;
-                DataContainer["DataBorrower"] = value.ID;
+                DataContainer["DataBorrower"] = value == null ? null : (object)value.ID;
                 NotifyPropertyChanged("Borrower");
             }
         }
@@ -565,6 +565,17 @@ namespace MediaBase.Data
             if (ret.Length > 0)
                 ret = ret.Substring(0, ret.Length - 1);
             return ret;
+        }
+
+        /// <summary>
+        /// A shallow copy with a DataContainer of its own, so that a change to the copy, such as a
+        /// web look-up, leaves this entry as it is.
+        /// </summary>
+        protected EntryBase CloneEntry()
+        {
+            EntryBase clone = (EntryBase)MemberwiseClone();
+            clone.DataContainer = new Dictionary<string, object>(DataContainer);
+            return clone;
         }
 
         /// <summary>

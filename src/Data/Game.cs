@@ -99,20 +99,16 @@ namespace MediaBase.Data
         }
 
         /// <summary>
-        /// The getter returns only _govRating and never reads "DataGovRating". The setter ignores
-        /// null and keeps the previous rating, but still raises PropertyChanged. A rating with
-        /// Locale "DE" and RestrictionAge 12 is stored as "DE:12".
+        /// The getter returns only _govRating and never reads "DataGovRating". Null clears the
+        /// rating. A rating with Locale "DE" and RestrictionAge 12 is stored as "DE:12".
         /// </summary>
         public RatingEntry GovRating
         {
             get { return _govRating; }
             set
             {
-                if (value != null)
-                {
-                    DataContainer["DataGovRating"] = value.Locale + ":" + value.RestrictionAge;
-                    _govRating = value;
-                }
+                DataContainer["DataGovRating"] = value == null ? null : value.Locale + ":" + value.RestrictionAge;
+                _govRating = value;
                 NotifyPropertyChanged("GovRating");
             }
         }
@@ -346,10 +342,9 @@ namespace MediaBase.Data
             ExchangeContainer[LocalizeName("DataProductKey")] = ProductKey;
             ExchangeContainer[LocalizeName("DataDeveloper")] = Developer;
             ExchangeContainer[LocalizeName("DataPublisher")] = Publisher;
-            // Indexed goes through BoolToString while Completed uses bool.ToString; both are read
-            // back through StringToBool in Submit.
+            // Both go through BoolToString and are read back through StringToBool in Submit.
             ExchangeContainer[LocalizeName("DataIndexed")] = BoolToString(IsIndiziert);
-            ExchangeContainer[LocalizeName("DataCompleted")] = IsCompleted.ToString();
+            ExchangeContainer[LocalizeName("DataCompleted")] = BoolToString(IsCompleted);
             ExchangeContainer[LocalizeName("DataHighScore")] = HighScore;
             ExchangeContainer[LocalizeName("DataPlayer")] = Player;
             ExchangeContainer[LocalizeName("DataSystemReq")] = SystemReq;
@@ -389,12 +384,12 @@ namespace MediaBase.Data
 
         /// <summary>
         /// The clone gets its own Screenshots collection, so adding or removing shots on it leaves
-        /// the original list alone. The byte arrays themselves are shared, and all other fields are
-        /// copied shallowly.
+        /// the original list alone. The byte arrays themselves are shared, DataContainer is copied,
+        /// and all other fields are copied shallowly.
         /// </summary>
         public Game Clone()
         {
-            Game NEWGAME = (Game)MemberwiseClone();
+            Game NEWGAME = (Game)CloneEntry();
             NEWGAME.Screenshots = new ObservableCollection<byte[]>();
             foreach (byte[] shot in Screenshots)
             {

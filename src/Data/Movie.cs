@@ -149,15 +149,10 @@ namespace MediaBase.Data
             get { return _govRating; }
             set
             {
-                // A null value leaves both the stored text and the cached rating as they were;
-                // only the change notification is raised.
-                if (value != null)
-                {
-                    // Stored as locale and age joined by a colon, so a locale "de" with age 16 is
-                    // stored as "de:16".
-                    DataContainer["DataGovRating"] = value.Locale + ":" + value.RestrictionAge;
-                    _govRating = value;
-                }
+                // Null clears the rating. Stored as locale and age joined by a colon, so a locale
+                // "de" with age 16 is stored as "de:16".
+                DataContainer["DataGovRating"] = value == null ? null : value.Locale + ":" + value.RestrictionAge;
+                _govRating = value;
                 NotifyPropertyChanged("GovRating");
             }
         }
@@ -261,23 +256,15 @@ namespace MediaBase.Data
             // The lists are rebuilt from the exchange text rather than merged, so earlier items do
             // not survive a submit.
             AudioFormat.Clear();
-            if(ExchangeContainer[LocalizeName("DataAudioformats")].Contains('\\'))
+            foreach (String item in ExchangeContainer[LocalizeName("DataAudioformats")].Split(new[] { "\\" }, StringSplitOptions.RemoveEmptyEntries))
             {
-               String[] splitted = ExchangeContainer[LocalizeName("DataAudioformats")].Split('\\');
-               foreach(String item in splitted)
-               {
-                   AudioFormat.Add(item);
-               }
+                AudioFormat.Add(item);
             }
 
             SubTitles.Clear();
-            if (ExchangeContainer[LocalizeName("DataSubtitles")].Contains('\\'))
+            foreach (String item in ExchangeContainer[LocalizeName("DataSubtitles")].Split(new[] { "\\" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                String[] splitted = ExchangeContainer[LocalizeName("DataSubtitles")].Split('\\');
-                foreach (String item in splitted)
-                {
-                    SubTitles.Add(item);
-                }
+                SubTitles.Add(item);
             }
         }
 
@@ -312,13 +299,13 @@ namespace MediaBase.Data
 
         #endregion
         /// <summary>
-        /// MemberwiseClone shares every reference field with the original. The two lists are
+        /// CloneEntry shares every reference field but DataContainer with the original. The two lists are
         /// replaced with copies, so editing the clone's formats or subtitles leaves the original's
         /// lists untouched.
         /// </summary>
         public Movie Clone()
         {
-            Movie clonedItem = (Movie)MemberwiseClone();
+            Movie clonedItem = (Movie)CloneEntry();
             clonedItem.AudioFormat = new ObservableCollection<string>();
             clonedItem.SubTitles = new ObservableCollection<string>();
             if (AudioFormat != null)

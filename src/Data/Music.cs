@@ -209,13 +209,12 @@ namespace MediaBase.Data {
             // The list is always rebuilt from the text field and is never merged with the old
             // songs.
             this.Songlist.Clear();
-            // Text with no backslash adds no song at all. Otherwise each piece becomes one Song,
-            // e.g. "Intro\Outro" gives two songs.
-            if(this.ExchangeContainer[LocalizeName("DataSonglist")].Contains('\\')) {
-                string[] songList = this.ExchangeContainer[LocalizeName("DataSonglist")].Split('\\');
-                foreach(string song in songList) {
-                    this.Songlist.Add(new Song(song));
-                }
+            // Each non-empty piece becomes one Song, read back as CollectionToString writes it:
+            // "Intro//3:10\Outro" gives ("Intro","3:10") and ("Outro").
+            string[] songList = this.ExchangeContainer[LocalizeName("DataSonglist")].Split(new[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+            foreach(string song in songList) {
+                string[] parts = song.Split(new[] { "//" }, StringSplitOptions.None);
+                this.Songlist.Add(parts.Length == 2 ? new Song(parts[0], parts[1]) : new Song(song));
             }
         }
         /// <summary>
@@ -223,10 +222,10 @@ namespace MediaBase.Data {
         /// </summary>
         /// <returns>the cloned music object</returns>
         public Music Clone() {
-            // MemberwiseClone copies references, so every reference-typed field stays shared with
+            // CloneEntry copies references, so every reference-typed field but DataContainer stays shared with
             // the original. Only Songlist gets a new collection here, and it still holds the same
             // Song instances.
-            Music clone = (Music)this.MemberwiseClone();
+            Music clone = (Music)this.CloneEntry();
             clone.Songlist = new ObservableCollection<Song>();
             foreach(Song song in this.Songlist) {
                 clone.Songlist.Add(song);

@@ -43,10 +43,6 @@ namespace MediaBase.Data
         public static bool isfullpath;
         public static bool isskipfile;
 
-        private bool isFilename;
-        private bool isFullPath;
-        private bool isSkipFile;
-
         public static bool isValidateFiles;
         public static bool isMP3;
         public static bool isWMA;
@@ -185,8 +181,7 @@ namespace MediaBase.Data
         public void initialize()
         {
             // Applies the default skin before the list of choices is built. uiSkinSelected below
-            // is the static field; the UiSkinSelected property has its own storage and is not set
-            // here.
+            // is the static field behind the UiSkinSelected property.
             SkinManager.ChangeSkin("edge");
             this.UiSkins = new List<string>();
             this.UiSkins.Add("edge");
@@ -255,9 +250,7 @@ namespace MediaBase.Data
             isMP3 = true;
             isMP4 = true;
             isMKV = true;
-            // Only the static isfullpath is set. The IsFilename, IsFullPath and IsSkipFile
-            // properties use separate per-instance fields, so their values are not changed by this
-            // line.
+            // Sets the static behind IsFullPath; isfilename and isskipfile keep their values.
             isfullpath = true;
             isValidateFiles = true;
             // A cover height of 85 makes RowHeight 100.
@@ -380,7 +373,11 @@ namespace MediaBase.Data
             set { Preferences.width = value; }
         }
 
-        public String UiSkinSelected { get; set; }
+        public String UiSkinSelected
+        {
+            get { return uiSkinSelected; }
+            set { uiSkinSelected = value; }
+        }
 
         public List<String> UiSkins
         {
@@ -422,16 +419,15 @@ namespace MediaBase.Data
         #endregion
 
         /// <summary>
-        /// CheckUpdate is backed by this instance auto-property, not by the static checkupdate that
-        /// initialize sets.
+        /// CheckUpdate is backed by the static checkupdate that initialize sets and the start
+        /// reads.
         /// </summary>
-        public Boolean checkUpdate { get; set; }
         public Boolean CheckUpdate
         {
-            get { return this.checkUpdate; }
+            get { return checkupdate; }
             set
             {
-                this.checkUpdate = value;
+                checkupdate = value;
                 OnPropertyChanged("CheckUpdate");
             }
         }
@@ -445,10 +441,10 @@ namespace MediaBase.Data
         /// </summary>
         public Boolean IsFilename
         {
-            get { return this.isFilename; }
+            get { return isfilename; }
             set
             {
-                this.isFilename = value;
+                isfilename = value;
                 if (value == true)
                 {
                     // The right-hand assignment runs first, so IsSkipFile is cleared before
@@ -462,10 +458,10 @@ namespace MediaBase.Data
 
         public Boolean IsFullPath
         {
-            get { return this.isFullPath; }
+            get { return isfullpath; }
             set
             {
-                this.isFullPath = value;
+                isfullpath = value;
                 if (value == true)
                 {
                     // IsSkipFile is cleared first, then IsFilename, and each raises its own
@@ -477,10 +473,10 @@ namespace MediaBase.Data
         }
         public Boolean IsSkipFile
         {
-            get { return this.isSkipFile; }
+            get { return isskipfile; }
             set
             {
-                this.isSkipFile = value;
+                isskipfile = value;
                 if (value == true)
                 {
                     // IsFilename is cleared first, then IsFullPath.
@@ -494,22 +490,21 @@ namespace MediaBase.Data
 
         #region Import
         /// <summary>
-        /// These auto-properties have their own storage and are separate from the static isMP3,
-        /// isWMA and the rest set in initialize.
+        /// These wrap the static isMP3, isWMA and the rest that initialize sets and the scan reads.
         /// </summary>
-        public Boolean IsValidateFiles { get; set; }
-        public Boolean IsMP3 { get; set; }
-        public Boolean IsWMA { get; set; }
-        public Boolean IsOGG { get; set; }
-        public Boolean IsWMV { get; set; }
-        public Boolean IsAVI { get; set; }
-        public Boolean IsMKV { get; set; }
-        public Boolean IsMP4 { get; set; }
-        public Boolean IsPDF { get; set; }
-        public Boolean IsDOC { get; set; }
-        public Boolean IsNotHiddenFiles { get; set; }
-        public Boolean IsNotSystemFiles { get; set; }
-        public Boolean IsScanMusicViaAlbum { get; set; }
+        public Boolean IsValidateFiles { get { return isValidateFiles; } set { isValidateFiles = value; } }
+        public Boolean IsMP3 { get { return isMP3; } set { isMP3 = value; } }
+        public Boolean IsWMA { get { return isWMA; } set { isWMA = value; } }
+        public Boolean IsOGG { get { return isOGG; } set { isOGG = value; } }
+        public Boolean IsWMV { get { return isWMV; } set { isWMV = value; } }
+        public Boolean IsAVI { get { return isAVI; } set { isAVI = value; } }
+        public Boolean IsMKV { get { return isMKV; } set { isMKV = value; } }
+        public Boolean IsMP4 { get { return isMP4; } set { isMP4 = value; } }
+        public Boolean IsPDF { get { return isPDF; } set { isPDF = value; } }
+        public Boolean IsDOC { get { return isDOC; } set { isDOC = value; } }
+        public Boolean IsNotHiddenFiles { get { return isNotHiddenFiles; } set { isNotHiddenFiles = value; } }
+        public Boolean IsNotSystemFiles { get { return isNotSystemFiles; } set { isNotSystemFiles = value; } }
+        public Boolean IsScanMusicViaAlbum { get { return isScanMusicViaAlbum; } set { isScanMusicViaAlbum = value; } }
         #endregion
 
         #region Sources
@@ -787,7 +782,7 @@ namespace MediaBase.Data
             set
             {
                 booksviewBorrower = value;
-                this.OnPropertyChanged("booksViewBorrower");
+                this.OnPropertyChanged("BooksViewBorrower");
             }
         }
         public Boolean booksViewPrice { get; set; }
@@ -800,7 +795,7 @@ namespace MediaBase.Data
             set
             {
                 booksviewPrice = value;
-                this.OnPropertyChanged("booksViewPrice");
+                this.OnPropertyChanged("BooksViewPrice");
             }
         }
         #endregion
@@ -946,7 +941,7 @@ namespace MediaBase.Data
             set
             {
                 softwaresviewBorrower = value;
-                this.OnPropertyChanged("softwaresViewBorrower");
+                this.OnPropertyChanged("SoftwaresViewBorrower");
             }
         }
         public Boolean softwaresViewPrice { get; set; }
@@ -959,7 +954,7 @@ namespace MediaBase.Data
             set
             {
                 softwaresviewPrice = value;
-                this.OnPropertyChanged("softwaresViewPrice");
+                this.OnPropertyChanged("SoftwaresViewPrice");
             }
         }
         #endregion
@@ -1105,7 +1100,7 @@ namespace MediaBase.Data
             set
             {
                 gamesviewBorrower = value;
-                this.OnPropertyChanged("gamesViewBorrower");
+                this.OnPropertyChanged("GamesViewBorrower");
             }
         }
         public Boolean gamesViewPrice { get; set; }
@@ -1118,7 +1113,7 @@ namespace MediaBase.Data
             set
             {
                 gamesviewPrice = value;
-                this.OnPropertyChanged("gamesViewPrice");
+                this.OnPropertyChanged("GamesViewPrice");
             }
         }
         #endregion
@@ -1264,7 +1259,7 @@ namespace MediaBase.Data
             set
             {
                 musicsviewBorrower = value;
-                this.OnPropertyChanged("musicsViewBorrower");
+                this.OnPropertyChanged("MusicsViewBorrower");
             }
         }
         public Boolean musicsViewPrice { get; set; }
@@ -1277,7 +1272,7 @@ namespace MediaBase.Data
             set
             {
                 musicsviewPrice = value;
-                this.OnPropertyChanged("musicsViewPrice");
+                this.OnPropertyChanged("MusicsViewPrice");
             }
         }
         #endregion

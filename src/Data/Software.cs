@@ -233,11 +233,12 @@ namespace MediaBase.Data
         #endregion
 
         /// <summary>
-        /// MemberwiseClone copies reference-type fields by reference, not their contents.
+        /// CloneEntry copies reference-type fields by reference, not their contents, except
+        /// DataContainer, which is copied.
         /// </summary>
         public Software Clone()
         {
-            return (Software)MemberwiseClone();
+            return (Software)CloneEntry();
         }
 
     }

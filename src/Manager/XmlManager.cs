@@ -39,9 +39,10 @@ namespace MediaBase.Manager
         /// <summary>
         /// These elements hold nested collections in "Rev.a" files. LoadEntry skips them so they do
         /// not land in DataContainer as single values. loadMovies and loadMusic read them through
-        /// LoadCollection instead.
+        /// LoadCollection instead. The rating and screenshot elements are written and read apart from
+        /// DataContainer, so they are skipped too.
         /// </summary>
-        private static string[] blacklistedElements = new[] { "Songlist", "SubTitles", "AudioFormat" };        
+        private static string[] blacklistedElements = new[] { "Songlist", "SubTitles", "AudioFormat", "RatingLocale", "RatingAge", "Screenshots" };        
 
         /*
          * Save commands for parsing a EntryBase object to XmlTextWriter 
@@ -556,7 +557,7 @@ namespace MediaBase.Manager
                         entry.AudioFormat = entry.CreateCollection("DataAudioformats", entry.AudioFormat);
                         entry.SubTitles = entry.CreateCollection("DataSubtitles", entry.SubTitles);
                         entry.DataContainer.Remove("DataAudioformats");
-                        entry.DataContainer.Remove("DataSubtitle");
+                        entry.DataContainer.Remove("DataSubtitles");
                     }
 
                     string locale = string.Empty;

@@ -22,7 +22,7 @@ namespace MediaBase.Manager.DatabaseManager
             // to groups that were added earlier.
             dataManager.RatingManager.RatingGroups.Add(new RatingGroup("DE-FSK", new Movie()));
             dataManager.RatingManager.RatingGroups.Add(new RatingGroup("GB-BBFC", new Movie()));
-            dataManager.RatingManager.RatingGroups.Add(new RatingGroup("USA-MMPA", new Movie()));
+            dataManager.RatingManager.RatingGroups.Add(new RatingGroup("USA-MPAA", new Movie()));
 
             dataManager.RatingManager.RatingGroups.Add(new RatingGroup("DE-USK", new Game()));
             dataManager.RatingManager.RatingGroups.Add(new RatingGroup("FR-SELL", new Game()));

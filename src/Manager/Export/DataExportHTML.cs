@@ -101,7 +101,7 @@ namespace MediaBase.Manager.Export
 			content = replaceTag("[mmb:Indexed]", "Indexed", content, entry);
 			content = replaceTag("[mmb:AspectRatio]", "AspectRatio", content, entry);
 			content = replaceTag("[mmb:GovRating]", "GovRating", content, entry);
-			content = replaceTag("[mmb:AudioFormat]", "DataAudioformats", content, entry);
+			content = replaceTag("[mmb:AudioFormat]", "Audioformats", content, entry);
 			content = replaceTag("[mmb:Subtitles]", "Subtitles", content, entry);
 			content = replaceTag("[mmb:Label]", "Label", content, entry);
 			content = replaceTag("[mmb:Artist]", "Artist", content, entry);
