@@ -70,7 +70,7 @@ namespace MediaBase.Views.YouTube {
                 string query = HttpUtility.UrlEncode(searchTerm);
 
                 // URI to query videos from YouTube
-                string feedUri = "http://gdata.youtube.com/feeds/videos?q=" +
+                string feedUri = MediaBase.Properties.Settings.Default.YouTubeFeedUrl +
                    query;
 
                 // Create a query and service object

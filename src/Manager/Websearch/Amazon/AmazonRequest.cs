@@ -21,7 +21,7 @@ namespace MediaBase.Manager.Websearch.Amazon
         public bool HAS_VERSIONS { get { return false; } }
 
         #region parameters
-        private string DESTINATION = "ecs.amazonaws";
+        private string DESTINATION = MediaBase.Properties.Settings.Default.AmazonHost;
         private string SEARCHCATEGORY = "All";
 
         private static string AWS_X = "YOUR_AWS_ACCESS_KEY_ID";

@@ -30,7 +30,7 @@ namespace MediaBase.Manager.Websearch.Google
         
         private XmlNodeList Itemlist { get; set; }
         
-        private string URL = "http://books.google.com/books/feeds/volumes";
+        private string URL = MediaBase.Properties.Settings.Default.GoogleBooksUrl;
         
         private string SEARCHTAG = "?q=";
 

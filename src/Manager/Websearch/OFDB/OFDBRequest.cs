@@ -29,14 +29,14 @@ namespace MediaBase.Manager.Websearch.OFDB
         /// The shared base address. Every request URL below is this plus one of the query fragments
         /// that follow.
         /// </summary>
-        private static string PAGEURL = "http://ofdb.mobi/view.php?";
+        private static string PAGEURL { get { return MediaBase.Properties.Settings.Default.OFDBPageUrl; } }
         private static string SEARCHTAG = "q=";
         private static string SEARCHAPPENDIX = "&page=search";
         private static string VERSIONTAG = "page=releases&id=";
         private static string VERSIONDATATAG = "page=release&id=";
         private static string VERSIONDATAIDTAG = "&vid=";
         private static string MOVIETAG = "page=film&id=";
-        private static string IMAGEURL = "http://img.ofdb.de/fassung/";
+        private static string IMAGEURL { get { return MediaBase.Properties.Settings.Default.OFDBImageUrl; } }
 
         #endregion
 

@@ -19,7 +19,7 @@ namespace MediaBase.Manager.Websearch.OGDB
         /// The base URL ends with "/", so the page prefixes and the relative image path are
         /// appended without a separator.
         /// </summary>
-        private static string URL = "http://www.onlinegamesdatenbank.de/";
+        private static string URL { get { return MediaBase.Properties.Settings.Default.OGDBUrl; } }
         private static string TITLESEARCHPREFIX = "index.php?section=titleslist&name=";
         private static string TITLEPAGEPREFIX = "index.php?section=title&titleid=";
         private static string VERSIONPAGEPREFIX = "index.php?section=game&gameid=";
@@ -519,7 +519,7 @@ namespace MediaBase.Manager.Websearch.OGDB
                 oldgame = SetTitle(oldgame);
                 oldgame = SetDate(oldgame, html);
                 oldgame.Developer = GetDeveloperList(oldgame.Developer, html, "Entwickler:");
-                oldgame.System = GetTag(oldgame.Format, html, "System:");
+                oldgame.System = GetTag(oldgame.System, html, "System:");
                 oldgame.Country = GetTag(oldgame.Country, html, "Region:");
                 oldgame.Language = GetTag(oldgame.Language, html, "Sprachausgabe:");
                 oldgame.Publisher = GetTag(oldgame.Publisher, html, "Publisher:");

@@ -15,7 +15,7 @@ namespace MediaBase.Manager.Websearch.Ozon
     {
         #region urls
 
-        private readonly string URL = "http://www.ozon.ru/webservice/webservice.asmx/SearchWebService?";
+        private readonly string URL = MediaBase.Properties.Settings.Default.OzonUrl;
         private readonly string SEARCHTAG = "searchText=";
         private readonly string INDEXTAG = "&searchContext=";
         private readonly string INDEX;

@@ -15,10 +15,10 @@ namespace MediaBase.Manager.Websearch.Softonic
     /// </summary>
     class SoftonicRequest : IRequest
     {
-        private string SEARCHURL = "http://en.softonic.com";
+        private string SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlEn;
 
         const string Key = "?key=YOUR_SOFTONIC_API_KEY";
-        const string URL = "http://api.softonic.com/";
+        static string URL { get { return MediaBase.Properties.Settings.Default.SoftonicApiUrl; } }
 
         private string COUNTRY = "en";
         const string SEARCHTAG = "/s/";
@@ -52,31 +52,31 @@ namespace MediaBase.Manager.Websearch.Softonic
             }
 
             if (country == "en")
-                SEARCHURL = "http://en.softonic.com";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlEn;
 
             if (country == "es")
-                SEARCHURL = "http://www.softonic.com";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlEs;
 
             if (country == "de")
-                SEARCHURL = "http://www.softonic.de";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlDe;
 
             if (country == "it")
-                SEARCHURL = "http://www.softonic.it";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlIt;
 
             if (country == "br")
-                SEARCHURL = "http://www.softonic.com.br";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlBr;
 
             if (country == "fr")
-                SEARCHURL = "http://www.softonic.fr";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlFr;
 
             if (country == "pl")
-                SEARCHURL = "http://www.softonic.pl";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlPl;
 
             if (country == "nl")
-                SEARCHURL = "http://nl.softonic.com";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlNl;
 
             if (country == "jp")
-                SEARCHURL = "http://www.softonic.jp";
+                SEARCHURL = MediaBase.Properties.Settings.Default.SoftonicSearchUrlJp;
         }
 
         public string SEARCH_NAME
