@@ -184,5 +184,35 @@ namespace MediaBase.Properties
                 return ((string)(this["YouTubeFeedUrl"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("license-server.example")]
+        public string LicenseServer
+        {
+            get
+            {
+                return ((string)(this["LicenseServer"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("update-server.example")]
+        public string UpdateServer
+        {
+            get
+            {
+                return ((string)(this["UpdateServer"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("connect.mediaserver.example")]
+        public string ConnectServer
+        {
+            get
+            {
+                return ((string)(this["ConnectServer"]));
+            }
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace MediaBase.Manager.Authentication
         {
             try
 	        {
-                TcpClient client = new TcpClient("license-server.example", 3688);
+                TcpClient client = new TcpClient(MediaBase.Properties.Settings.Default.LicenseServer, 3688);
                 client.SendTimeout = 5000;
                 client.ReceiveTimeout = 5000;
                 NetworkStream stream = client.GetStream();

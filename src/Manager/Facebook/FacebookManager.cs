@@ -60,7 +60,7 @@ namespace MediaBase.Manager.Facebook
             }
             try
             {
-                TcpClient client = new TcpClient("connect.mediaserver.example", 3688); //connect to server
+                TcpClient client = new TcpClient(MediaBase.Properties.Settings.Default.ConnectServer, 3688); //connect to server
                 NetworkStream stream = client.GetStream();
                 StreamReader reader = new StreamReader(stream);
                 StreamWriter writer = new StreamWriter(stream);
@@ -363,7 +363,7 @@ namespace MediaBase.Manager.Facebook
             }
             try
             {
-                TcpClient client = new TcpClient("connect.mediaserver.example", 3688); //connect to server
+                TcpClient client = new TcpClient(MediaBase.Properties.Settings.Default.ConnectServer, 3688); //connect to server
                 NetworkStream stream = client.GetStream();
                 StreamReader reader = new StreamReader(stream);
                 StreamWriter writer = new StreamWriter(stream);

@@ -55,7 +55,7 @@ namespace MediaBase.Views.Update
             try
             {
                 //connect to server
-                TcpClient tcpclient = new TcpClient("update-server.example", 3688);
+                TcpClient tcpclient = new TcpClient(MediaBase.Properties.Settings.Default.UpdateServer, 3688);
 
                 tcpclient.ReceiveTimeout = 5000;
                 tcpclient.SendTimeout = 5000;
