@@ -214,5 +214,15 @@ namespace MediaBase.Properties
                 return ((string)(this["ConnectServer"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://freedb.freedb.org/~cddb/cddb.cgi")]
+        public string FreedbUrl
+        {
+            get
+            {
+                return ((string)(this["FreedbUrl"]));
+            }
+        }
     }
 }
