@@ -58,10 +58,10 @@ namespace MediaBase.Data
         public static bool isScanMusicViaAlbum;
 
         private static readonly string[] _SourcesBooks = { "Amazon (DE - Bücher)", "Amazon (DE - EnglishBooks)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)", "Google Books" };
-        private static readonly string[] _SourcesMusic = { "FreeDB", "Amazon (DE)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)", "MusicBrainz (INT)" };
+        private static readonly string[] _SourcesMusic = { "FreeDB", "Amazon (DE)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)" };
         private static readonly string[] _SourcesMovie = { "OFDB (DE)", "Amazon (DE)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)" };
         private static readonly string[] _SourcesGames = { "OGDB (DE)", "Amazon (DE)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)" };
-        private static readonly string[] _SourcesSoftware = { "Amazon (DE)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)" };
+        private static readonly string[] _SourcesSoftware = { "Amazon (DE)", "Amazon (UK)", "Amazon (US)", "Amazon (CA)", "Amazon (FR)", "Ozon (RU)", "Softonic (EN)" };
         public static string _FavSourceBooks;
         public static string _FavSourceMovies;
         public static string _FavSourceMusic;

@@ -274,7 +274,7 @@ namespace MediaBase.Views
     void importTabLoaded(object sender, RoutedEventArgs e)
     {
       // SelectedValuePath is "Content", so the stored preference must equal an item's text
-      // exactly, such as "Amazon.de".
+      // exactly, such as "Amazon (DE)".
       String favsource = ((MaskViewModel)DataContext).Preferences.FavSourceMovies;
       importComboBox.SelectedValue = favsource;
       // If nothing matches, the index stays -1, so the first source (OFDB) is selected instead.
