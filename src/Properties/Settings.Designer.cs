@@ -224,5 +224,15 @@ namespace MediaBase.Properties
                 return ((string)(this["FreedbUrl"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://img.youtube.com/vi/")]
+        public string YouTubeThumbnailUrl
+        {
+            get
+            {
+                return ((string)(this["YouTubeThumbnailUrl"]));
+            }
+        }
     }
 }

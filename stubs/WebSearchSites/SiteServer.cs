@@ -10,6 +10,7 @@
 //   SoftonicSearchUrlXx  http://127.0.0.1:PORT/softonic/xx
 //   SoftonicApiUrl       http://127.0.0.1:PORT/softonic-api/
 //   YouTubeFeedUrl       http://127.0.0.1:PORT/youtube/feeds/videos?q=
+//   YouTubeThumbnailUrl  http://127.0.0.1:PORT/youtube/vi/
 using System;
 using System.Collections.Generic;
 using System.Linq;

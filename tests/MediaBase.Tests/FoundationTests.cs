@@ -5,6 +5,7 @@ using System.IO;
 using MediaBase.Data;
 using MediaBase.Data.Structure;
 using MediaBase.Manager.AutoCompleteManager;
+using MediaBase.Manager.Import;
 using MediaBase.Manager.StatisticsManager;
 using MediaBase.Util;
 using WPFLocalizeExtension.Engine;
@@ -67,6 +68,19 @@ namespace MediaBase.Tests
                 Assert.Equal("\t\t\t<media src=\"/music/01.mp3\"/>" + System.Environment.NewLine
                     + "\t\t\t<media src=\"/music/02.mp3\"/>" + System.Environment.NewLine, playlist);
             }
+        }
+
+        /// <summary>
+        /// The import and its column choice split a header the same way: a separator inside
+        /// quotes joins its two halves into one column.
+        /// </summary>
+        [Fact]
+        public void QuotedHeaderNamesStayOneColumn()
+        {
+            string header = "Title;\"Author;Name\";Year";
+            string[] plain = header.Split(';');
+            string[] columns = new DataImportText(";", null, null, null).ParseCSVLine(header, plain);
+            Assert.Equal(new[] { "Title", "\"Author" + "Name\"", "Year" }, columns);
         }
     }
 }

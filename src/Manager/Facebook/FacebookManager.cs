@@ -48,11 +48,20 @@ namespace MediaBase.Manager.Facebook
         /// </summary>
         public bool UploadData(bool showFriends, DataManager data, bool[] selections, FacebookView view)
         {
+            return Upload("MDB_FBConnect", Preferences.facebookID, "FacebookConnect", showFriends, data, selections, view.UpdateProgressbar);
+        }
+
+        /// <summary>
+        /// The upload under the given protocol header, profile id and caption key, shared with
+        /// VKontakteManager; progress is told the items sent and their total.
+        /// </summary>
+        internal bool Upload(string header, string profileId, string captionKey, bool showFriends, DataManager data, bool[] selections, Action<int, int> progress)
+        {
             if (!(Preferences.isRegistered) || Preferences.registrationKey == null || Preferences.registrationKey.Trim() == string.Empty)
             {
                    
                 string msg = LangUtil.LocalizeName("ErrorTrialRestriction");
-                string caption = LangUtil.LocalizeName("FacebookConnect");
+                string caption = LangUtil.LocalizeName(captionKey);
                 MessageBoxResult result = MessageBox.Show(msg, caption,
                       MessageBoxButton.OK, MessageBoxImage.Error);
 
@@ -73,7 +82,7 @@ namespace MediaBase.Manager.Facebook
                 }
 
                 //Send Transmission - Header
-                writer.WriteLine("MDB_FBConnect");
+                writer.WriteLine(header);
                 writer.Flush();
 
                 //Ready Check
@@ -87,7 +96,7 @@ namespace MediaBase.Manager.Facebook
                 string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 // Tab-separated: registration key, Facebook ID, showFriends as "True"/"False", and
                 // assembly version. A tab inside a field would shift the columns.
-                string connectionData = Preferences.registrationKey + "\t" + Preferences.facebookID + "\t" + showFriends.ToString() + "\t" + version;
+                string connectionData = Preferences.registrationKey + "\t" + profileId + "\t" + showFriends.ToString() + "\t" + version;
 
                 writer.WriteLine(connectionData);
                 writer.Flush();
@@ -140,7 +149,7 @@ namespace MediaBase.Manager.Facebook
                     return false;
                 }
 
-                int progress = 0;
+                int sent = 0;
                 //Send Data
                 string data_In_Line;
                 if (selections[0] == true && data.Movies.Count > 0)
@@ -176,9 +185,9 @@ namespace MediaBase.Manager.Facebook
                             writer.WriteLine(string.Empty);
                         }
                         writer.Flush();
-                        progress++;
+                        sent++;
                         // Called once per item on the calling thread.
-                        view.UpdateProgressbar(progress,total_entry);
+                        progress(sent,total_entry);
                     }
                     //End of data Signal
                     writer.WriteLine("EOF");
@@ -209,8 +218,8 @@ namespace MediaBase.Manager.Facebook
                         string book = item.Title + "\t" + item.Genre + "\t" + item.Author + "\t" + item.Rating;
                         writer.WriteLine(book);
                         writer.Flush();
-                        progress++;
-                        view.UpdateProgressbar(progress,total_entry);
+                        sent++;
+                        progress(sent,total_entry);
                     }
                     writer.WriteLine("EOF");
                     writer.Flush();
@@ -240,8 +249,8 @@ namespace MediaBase.Manager.Facebook
                         string music = item.Title + "\t" + item.Genre + "\t" + item.Artist + "\t" + item.Rating;
                         writer.WriteLine(music);
                         writer.Flush();
-                        progress++;
-                        view.UpdateProgressbar(progress,total_entry);
+                        sent++;
+                        progress(sent,total_entry);
                     }
                     writer.WriteLine("EOF");
                     writer.Flush();
@@ -281,8 +290,8 @@ namespace MediaBase.Manager.Facebook
                             writer.WriteLine(string.Empty);
                         }
                         writer.Flush();
-                        progress++;
-                        view.UpdateProgressbar(progress,total_entry);
+                        sent++;
+                        progress(sent,total_entry);
                     }
                     writer.WriteLine("EOF");
                     writer.Flush();
@@ -312,8 +321,8 @@ namespace MediaBase.Manager.Facebook
                         string software = item.Title + "\t" + item.Genre + "\t" + item.Developer + "\t" + item.Rating;
                         writer.WriteLine(software);
                         writer.Flush();
-                        progress++;
-                        view.UpdateProgressbar(progress,total_entry);
+                        sent++;
+                        progress(sent,total_entry);
                     }
                     writer.WriteLine("EOF");
                     writer.Flush();
@@ -352,10 +361,16 @@ namespace MediaBase.Manager.Facebook
         /// </summary>
         public void DeleteData(Preferences p)
         {
+            Delete(p, "MDB_FBConnect_Delete", "FacebookConnect", p.FacebookID + "\t1.0");
+        }
+
+        /// <summary>The deletion under the given header and caption key, sending key and data.</summary>
+        internal void Delete(Preferences p, string header, string captionKey, string data)
+        {
             if (!(p.IsRegistered) || p.RegistrationKey == null || p.RegistrationKey.Trim() == string.Empty)
             {
                 string msg = LangUtil.LocalizeName("ErrorTrialRestriction");
-                string caption = LangUtil.LocalizeName("FacebookConnect");
+                string caption = LangUtil.LocalizeName(captionKey);
                 MessageBoxResult result = MessageBox.Show(msg, caption,
                               MessageBoxButton.OK, MessageBoxImage.Error);
 
@@ -376,7 +391,7 @@ namespace MediaBase.Manager.Facebook
                 }
 
                 //Send Transmission - Header
-                writer.WriteLine("MDB_FBConnect_Delete");
+                writer.WriteLine(header);
                 writer.Flush();
 
                 //Ready Check
@@ -387,7 +402,7 @@ namespace MediaBase.Manager.Facebook
                 }
 
                 //Send Transmission - Data
-                string connectionData = p.RegistrationKey+"\t"+p.FacebookID+"\t1.0";
+                string connectionData = p.RegistrationKey + "\t" + data;
 
                 writer.WriteLine(connectionData);
                 writer.Flush();

@@ -32,7 +32,7 @@ namespace MediaBase.Manager.Import
         /// <summary>
         /// In CSV Dateien kann ein Feld mit Semikolon enthalten sein, muss jedoch in " " stehen.
         /// </summary>
-        private String[] ParseCSVLine(String line, String[] columns)
+        internal String[] ParseCSVLine(String line, String[] columns)
         {
             List<KeyValuePair<int, int>> flaggedEntries = new List<KeyValuePair<int, int>>();
             Int32 commaBegin = -1;

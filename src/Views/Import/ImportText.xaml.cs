@@ -176,6 +176,10 @@ namespace MediaBase.Views.Import
                     if (record.EndsWith(Seperator))
                         record = record.Substring(0, record.Length - Seperator.Length);
                     recordArr = record.Split(new string[] { Seperator }, System.StringSplitOptions.None);
+                    // Quoted names are split as the import splits the header, so the names
+                    // offered here are the columns it reads.
+                    if (record.Contains("\"") && Seperator != "\"")
+                        recordArr = new DataImportText(Seperator, textBox1.Text, encodingObj, Typ).ParseCSVLine(record, recordArr);
                 }
                 else
                     throw new Exception();

@@ -175,7 +175,7 @@ namespace MediaBase.Views.Migration
 
         private void buttonOk_Click(object sender, RoutedEventArgs e)
         {
-            this.canExecute = false;
+            this.CanExecute = false;
 
             // The migration runs off the UI thread, so the window keeps processing messages while
             // progressBar is updated.

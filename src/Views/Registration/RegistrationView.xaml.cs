@@ -40,7 +40,7 @@ namespace MediaBase.Views.Registration
 
         /// <summary>
         /// Only Success changes Preferences. Every other result just updates the status text and
-        /// icon. A result not listed here changes nothing.
+        /// icon.
         /// </summary>
         private void checkResults(AuthResult result) {
             if (result == AuthResult.Success) {
@@ -75,6 +75,20 @@ namespace MediaBase.Views.Registration
             if (result == AuthResult.NoResponse) {
                 Dispatcher.BeginInvoke((Action)delegate() {
                     ActivationProgress.Text = LangUtil.LocalizeName("ErrorTimeout");
+                    ActivationIcon.Source = GetLogo("MediaBase.Bitmaps.Icons.RegisterUpdate.registerbad.png");
+                }, DispatcherPriority.Normal);
+                return;
+            }
+            if (result == AuthResult.TooManyInstalls) {
+                Dispatcher.BeginInvoke((Action)delegate() {
+                    ActivationProgress.Text = LangUtil.LocalizeName("RegistrationFeatureStatusFailedReasonTooOften");
+                    ActivationIcon.Source = GetLogo("MediaBase.Bitmaps.Icons.RegisterUpdate.registerbad.png");
+                }, DispatcherPriority.Normal);
+                return;
+            }
+            if (result == AuthResult.ServerProblem) {
+                Dispatcher.BeginInvoke((Action)delegate() {
+                    ActivationProgress.Text = LangUtil.LocalizeName("ErrorTrialRegistrationActivation");
                     ActivationIcon.Source = GetLogo("MediaBase.Bitmaps.Icons.RegisterUpdate.registerbad.png");
                 }, DispatcherPriority.Normal);
                 return;

@@ -178,28 +178,23 @@ namespace MediaBase.Views.Update
             var digitArray1 = versionToCompare.Split(seperator, StringSplitOptions.RemoveEmptyEntries).ToList();
             var digitArray2 = versionToCompareWith.Split(seperator, StringSplitOptions.RemoveEmptyEntries).ToList();
 
-            //get max number of digits
-            var maxElementArray1 = digitArray1.Max(s => s.Length);
-            var maxElementArray2 = digitArray2.Max(s => s.Length);
-            var maxElementArray3 = Math.Max(maxElementArray1, maxElementArray2);
-
             for (int i = 0; i < digitArray1.Count; i++)
             {
-                digitArray1[i] = int.Parse(digitArray1[i]).ToString().PadRight(maxElementArray3, '0');
+                digitArray1[i] = int.Parse(digitArray1[i]).ToString();
             }
             for (int i = 0; i < digitArray2.Count; i++)
             {
-                digitArray2[i] = int.Parse(digitArray2[i]).ToString().PadRight(maxElementArray3, '0');
+                digitArray2[i] = int.Parse(digitArray2[i]).ToString();
             }
 
             //fill up missing version parts
             for (int i = digitArray1.Count; i < digitArray2.Count; i++)
             {
-                digitArray1.Add("0".PadRight(maxElementArray3, '0'));
+                digitArray1.Add("0");
             }
             for (int i = digitArray2.Count; i < digitArray1.Count; i++)
             {
-                digitArray2.Add("0".PadRight(maxElementArray3, '0'));
+                digitArray2.Add("0");
             }
 
             for (int i = 0; i < digitArray1.Count; i++)

@@ -58,6 +58,8 @@ namespace MediaBase.Views.YouTube {
             // The query and thumbnail downloads run on this worker thread. Every change to
             // controls or YouTubeCollection is posted via Dispatcher.BeginInvoke.
             thread = new Thread(new ThreadStart(() => {
+              // A feed or thumbnail that cannot be fetched ends the search with its message.
+              try {
 
                 // wait animation einschalten
                 Dispatcher.BeginInvoke(new Action(() => {
@@ -102,7 +104,7 @@ namespace MediaBase.Views.YouTube {
 
                         // The id is the text after the first '=', "abc" in that example.
                         string id = youtubeEntry.Link.Split('=')[1];
-                        string thumburl = "http://img.youtube.com/vi/" + id + "/2.jpg";
+                        string thumburl = MediaBase.Properties.Settings.Default.YouTubeThumbnailUrl + id + "/2.jpg";
 
                         System.Net.WebClient wc = new System.Net.WebClient();
                         wc.Proxy = new System.Net.WebProxy();
@@ -122,6 +124,13 @@ namespace MediaBase.Views.YouTube {
                 }),
                 System.Windows.Threading.DispatcherPriority.Normal);
 
+              } catch (Exception ex) {
+                Dispatcher.BeginInvoke(new Action(() => {
+                    errorLabel.Text = ex.Message;
+                    visualWrap.Visibility = Visibility.Hidden;
+                }),
+                System.Windows.Threading.DispatcherPriority.Normal);
+              }
             }));
             thread.Start();
         }
