@@ -24,14 +24,7 @@ namespace MediaBase.Manager.MigrationManager
             if (!File.Exists(filename)) { return false; }
 
             // An unregistered user is warned; the loop below stops at the limit.
-            if (!Preferences.isRegistered)
-            {
-                string message = string.Empty;
-                new LocTextExtension("MediaBase:Language:MessageBoxUnregisteredMax").ResolveLocalizedValue(out message);
-                string caption = string.Empty;
-                new LocTextExtension("MediaBase:Language:MessageBoxUnregisteredMaxCaption").ResolveLocalizedValue(out caption);
-                MessageBox.Show(message, caption, MessageBoxButton.OK, MessageBoxImage.Warning);
-            }
+            WarnUnregistered();
 
             var connString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filename + ";User Id=admin;Password=;";
             try
@@ -132,6 +125,19 @@ namespace MediaBase.Manager.MigrationManager
             }
 
             return true;
+        }
+
+        /// <summary>Warns an unregistered user that the migration stops at the entries limit.</summary>
+        internal static void WarnUnregistered()
+        {
+            if (!Preferences.isRegistered)
+            {
+                string message = string.Empty;
+                new LocTextExtension("MediaBase:Language:MessageBoxUnregisteredMax").ResolveLocalizedValue(out message);
+                string caption = string.Empty;
+                new LocTextExtension("MediaBase:Language:MessageBoxUnregisteredMaxCaption").ResolveLocalizedValue(out caption);
+                MessageBox.Show(message, caption, MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
         }
 
         /// <summary>Shows on the window's thread how many of the entries are taken.</summary>

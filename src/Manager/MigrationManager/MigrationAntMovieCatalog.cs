@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using MediaBase.Data;
-using WPFLocalizeExtension.Extensions;
 
 namespace MediaBase.Manager.MigrationManager
 {
@@ -20,14 +19,7 @@ namespace MediaBase.Manager.MigrationManager
         {
             if (!File.Exists(filename)) { return false; }
 
-            if (!Preferences.isRegistered)
-            {
-                string message = string.Empty;
-                new LocTextExtension("MediaBase:Language:MessageBoxUnregisteredMax").ResolveLocalizedValue(out message);
-                string caption = string.Empty;
-                new LocTextExtension("MediaBase:Language:MessageBoxUnregisteredMaxCaption").ResolveLocalizedValue(out caption);
-                MessageBox.Show(message, caption, MessageBoxButton.OK, MessageBoxImage.Warning);
-            }
+            MigrationAllMyBooks.WarnUnregistered();
 
             try
             {
