@@ -509,6 +509,10 @@ namespace MediaBase
         {
             XmlManager xmlManager = new XmlManager(this.DataManager);
 
+            // load clears the collections first, which the statistics do not count: they start
+            // anew here.
+            this.DataManager.StatisticsManager.Clear();
+
             // Runs on the calling thread. Entries added here raise CollectionChanged, which
             // updates statistics and sets isChanged.
             xmlManager.load(filename);
@@ -949,9 +953,9 @@ namespace MediaBase
                         Thread loadThread = new Thread(myThreadDelegate);
                         loadThread.Start(); // this call is needed to actually start the second thread.
                     }));
+                    DatabaseFilename = ofd.FileName;
                 }
             }
-            DatabaseFilename = ofd.FileName;
         }
 
         /// <summary>
@@ -1022,8 +1026,9 @@ namespace MediaBase
                 }
             }
 
-            // Clear raises Reset, which the statistics handlers do not handle, so the statistics
-            // keep their old counts. Persons has no statistics handler at all.
+            // Clear raises Reset, which the statistics handlers do not count, so the statistics
+            // start anew here. Persons has no statistics handler at all.
+            this.DataManager.StatisticsManager.Clear();
             this.DataManager.Books.Clear();
             this.DataManager.Games.Clear();
             this.DataManager.Movies.Clear();
@@ -1481,15 +1486,15 @@ namespace MediaBase
                         saveThread.Start(); // this call is needed to actually start the second thread.
 
                     }));
+
+                    // Reset right away, while the save thread may still be writing.
+                    isChanged = false;
                 }
                 else
                 {
+                    // Save As resets it only once a file was chosen and saved.
                     MenuSaveAs_Click(sender, e);
                 }
-
-                // Reset right away, while the save thread may still be writing. Save As sets it
-                // too.
-                isChanged = false;
             }
             catch (Exception ex)
             {

@@ -492,7 +492,7 @@ namespace MediaBase.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Herausgeber ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Redakteur ähnelt.
         /// </summary>
         public static string DataEditor {
             get {

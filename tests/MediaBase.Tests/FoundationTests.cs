@@ -37,6 +37,22 @@ namespace MediaBase.Tests
             Assert.Equal(new List<int> { 1 }, StatisticsManager.BookFormat_value);
         }
 
+        /// <summary>
+        /// New and Open start the counts anew, so a second file is not added to the first.
+        /// </summary>
+        [Fact]
+        public void StatisticsStartAnewForTheNextCollection()
+        {
+            StatisticsManager statistics = new StatisticsManager();
+            statistics.Add_XY("GeneralCount", "Movies");
+            statistics.Add_XY("MovieGenre", "Horror");
+            statistics.Clear();
+            statistics.Add_XY("GeneralCount", "Movies");
+
+            Assert.Equal(new List<int> { 1 }, StatisticsManager.GeneralCount_value);
+            Assert.Empty(StatisticsManager.MovieGenre_key);
+        }
+
         [Fact]
         public void AutoCompleteCompletesATypedPrefix()
         {

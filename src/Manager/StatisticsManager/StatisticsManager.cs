@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace MediaBase.Manager.StatisticsManager
 {
@@ -73,6 +75,18 @@ namespace MediaBase.Manager.StatisticsManager
             {
                 keys.RemoveAt(i);
                 values.RemoveAt(i);
+            }
+        }
+
+        /// <summary>
+        /// Forgets every count. New and Open call it, since the Reset their Clear raises carries
+        /// no old items to take off.
+        /// </summary>
+        public void Clear()
+        {
+            foreach (FieldInfo field in typeof(StatisticsManager).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                ((IList)field.GetValue(null)).Clear();
             }
         }
 
