@@ -91,12 +91,14 @@ namespace MediaBase.Views
             
             if (b!=null && ((bool)b) == true)
             {              
+                if (vm.UndoBook.Borrower != null)
+                {
+                    vm.UndoBook.Borrower.Entrys.Remove(vm.UndoBook);
+                }
                 if (vm.Book.Borrower != null)
                 {
-                    // The edited book is added before the old one is removed from the borrower's
-                    // list.
+                    // The old book has left its own borrower's list above.
                     vm.Book.Borrower.Entrys.Add(vm.Book);
-                    vm.Book.Borrower.Entrys.Remove(vm.UndoBook);
                 }
                 ((DataManager)DataContext).Books.Remove(vm.UndoBook);
                 ((DataManager)DataContext).Books.Add(vm.Book);

@@ -91,10 +91,13 @@ namespace MediaBase.Views
             {
                 // The edited entry (vm.Music) takes the place of the original (vm.UndoMusic) in
                 // the borrower's list and in Musics. Musics is then re-sorted by title, ascending.
+                if (vm.UndoMusic.Borrower != null)
+                {
+                    vm.UndoMusic.Borrower.Entrys.Remove(vm.UndoMusic);
+                }
                 if (vm.Music.Borrower != null)
                 {
                     vm.Music.Borrower.Entrys.Add(vm.Music);
-                    vm.Music.Borrower.Entrys.Remove(vm.UndoMusic);
                 }
                 ((DataManager)this.DataContext).Musics.Remove(vm.UndoMusic);
                 ((DataManager)this.DataContext).Musics.Add(vm.Music);

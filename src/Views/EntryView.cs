@@ -108,8 +108,9 @@ namespace MediaBase.Views
         public abstract void CallMask();
 
         /// <summary>
-        /// Edits the selected entry in the mask; on OK the edited copy takes the original's place
-        /// in the borrower's entries and in the collection, which is sorted by title again.
+        /// Edits the selected entry in the mask; on OK the original leaves its borrower's entries,
+        /// the edited copy joins its own borrower's and takes the original's place in the
+        /// collection, which is sorted by title again.
         /// </summary>
         protected void Edit<T>(MaskViewModel vm, SortableObservableCollection<T> collection, Func<MaskViewModel, T> edited, Func<MaskViewModel, T> original)
             where T : EntryBase
@@ -118,10 +119,13 @@ namespace MediaBase.Views
             if (vm.Mask.ShowDialog() == true)
             {
                 T entry = edited(vm);
+                if (original(vm).Borrower != null)
+                {
+                    original(vm).Borrower.Entrys.Remove(original(vm));
+                }
                 if (entry.Borrower != null)
                 {
                     entry.Borrower.Entrys.Add(entry);
-                    entry.Borrower.Entrys.Remove(original(vm));
                 }
                 collection.Remove(original(vm));
                 collection.Add(entry);

@@ -115,12 +115,15 @@ namespace MediaBase.Views
             if (viewModel.Mask.ShowDialog() == true)
             {
                 //set borrower entrylist
+                if (viewModel.UndoBook.Borrower != null)
+                {
+                    viewModel.UndoBook.Borrower.Entrys.Remove(viewModel.UndoBook);
+                }
                 if (viewModel.Book.Borrower != null)
                 {
-                    // The borrower's list swaps the pre-edit copy (UndoBook) for the edited Book,
-                    // just as Books does below.
+                    // The pre-edit copy (UndoBook) has left its own borrower's list above; the
+                    // edited Book joins its borrower's, just as Books swaps them below.
                     viewModel.Book.Borrower.Entrys.Add(viewModel.Book);
-                    viewModel.Book.Borrower.Entrys.Remove(viewModel.UndoBook);
                 }
 
                 ((DataManager)DataContext).Books.Remove(viewModel.UndoBook);

@@ -71,12 +71,16 @@ namespace MediaBase.Views
             var userResponse = vm.Mask.ShowDialog();
             if (userResponse != null && (bool)userResponse)
             {
+                if (vm.UndoSoftware.Borrower != null)
+                {
+                    vm.UndoSoftware.Borrower.Entrys.Remove(vm.UndoSoftware);
+                }
                 if (vm.Software.Borrower != null)
                 {
-                    // The edited copy replaces the original (UndoSoftware) in the borrower's
-                    // entries and in Softwares, and the list is then re-sorted by title.
+                    // The edited copy joins its borrower's entries, which the original
+                    // (UndoSoftware) has left above; it replaces the original in Softwares, and
+                    // the list is then re-sorted by title.
                     vm.Software.Borrower.Entrys.Add(vm.Software);
-                    vm.Software.Borrower.Entrys.Remove(vm.UndoSoftware);
                 }
                 ((DataManager)DataContext).Softwares.Remove(vm.UndoSoftware);
                 ((DataManager)DataContext).Softwares.Add(vm.Software);

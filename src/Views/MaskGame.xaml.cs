@@ -59,6 +59,9 @@ namespace MediaBase.Views
 
         void button1_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            // Enter on this default button leaves the focus in the box typed last; moving it here
+            // makes that box hand its text to the entry before the mask closes.
+            button1.Focus();
             // A true DialogResult is what lets the caller of ShowDialog tell OK apart from Cancel.
             DialogResult = true;
             this.Close();

@@ -82,7 +82,8 @@ namespace MediaBase.Views
 
         /// <summary>
         /// Fills a combo box with the values of its field once, and again after the collection
-        /// changed: genres split at separators and capitalised, formats as they are.
+        /// changed: genres split at separators and capitalised, formats as they are; empty values
+        /// are left out.
         /// </summary>
         protected void ComboBox_DropDownOpened(object sender, EventArgs e)
         {
@@ -93,7 +94,7 @@ namespace MediaBase.Views
                 ? Entries.Where(m => m.Genre != null)
                     .SelectMany(m => m.Genre.Split(new[] { ",", ";", "/", "\\", ":" }, StringSplitOptions.RemoveEmptyEntries))
                     .Select(g => g.Trim().ToLower()).Where(g => g.Length > 0).Select(g => g.Substring(0, 1).ToUpper() + g.Substring(1))
-                : Entries.Where(m => m.Format != null).Select(m => m.Format);
+                : Entries.Where(m => !string.IsNullOrEmpty(m.Format)).Select(m => m.Format);
             box.Items.Clear();
             box.Items.Add(string.Empty);
             foreach (string value in values.Distinct().OrderBy(v => v))

@@ -12,7 +12,7 @@ namespace MediaBase.Views
     /// Edits the Preferences instance that is its DataContext: language, skin, update check,
     /// overwriting on web search, favourite sources, CD drive, social IDs, columns and covers of
     /// the views, and what the file scan takes. OK keeps the changes and applies the skin;
-    /// Cancel puts every setting back as it was when the window opened.
+    /// any other close puts every setting back as it was when the window opened.
     /// </summary>
     public partial class PreferencesView : Window
     {
@@ -53,10 +53,16 @@ namespace MediaBase.Views
 
         private void cancelButton_Click(object sender, RoutedEventArgs e)
         {
-            if (saved != null)
+            DialogResult = false;
+        }
+
+        /// <summary>Every close but OK, Cancel and the title bar's X alike, puts the settings back.</summary>
+        protected override void OnClosed(System.EventArgs e)
+        {
+            if (DialogResult != true && saved != null)
                 foreach (KeyValuePair<FieldInfo, object> setting in saved)
                     setting.Key.SetValue(null, setting.Value);
-            DialogResult = false;
+            base.OnClosed(e);
         }
     }
 }

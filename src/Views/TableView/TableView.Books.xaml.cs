@@ -94,12 +94,15 @@ namespace MediaBase.Views.TableView
             if (DialogReturn == true)
             {
                 // Neuer Entleiher ?!
+                if (viewmodel.UndoBook.Borrower != null)
+                {
+                    viewmodel.UndoBook.Borrower.Entrys.Remove(viewmodel.UndoBook);
+                }
                 if (viewmodel.Book.Borrower != null)
                 {
-                    // The borrower's list gains the edited book and loses the old object,
-                    // mirroring the swap in Books below.
+                    // The borrower's list gains the edited book; the old object has left its
+                    // own borrower's list above, mirroring the swap in Books below.
                     viewmodel.Book.Borrower.Entrys.Add(viewmodel.Book);
-                    viewmodel.Book.Borrower.Entrys.Remove(viewmodel.UndoBook);
                 }
 
                 ((DataManager)DataContext).Books.Remove(viewmodel.UndoBook);
@@ -128,6 +131,22 @@ namespace MediaBase.Views.TableView
                 else
                 {
                     header.Column.ClearValue(GridViewColumn.WidthProperty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A header that the preferences collapse from the start never changes IsVisible, so its
+        /// column gets no width here.
+        /// </summary>
+        private void ListViewControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (GridViewColumn column in ((GridView)ListViewControl.View).Columns)
+            {
+                GridViewColumnHeader header = column.Header as GridViewColumnHeader;
+                if (header != null && header.Visibility == Visibility.Collapsed)
+                {
+                    column.Width = 0;
                 }
             }
         }

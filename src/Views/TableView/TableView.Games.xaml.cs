@@ -101,10 +101,13 @@ namespace MediaBase.Views.TableView
             {
                 // The edited entry (vm.Game) takes the place of the original (vm.UndoGame) in the
                 // borrower's list and in Games. Games is then re-sorted by title, ascending.
+                if (vm.UndoGame.Borrower != null)
+                {
+                    vm.UndoGame.Borrower.Entrys.Remove(vm.UndoGame);
+                }
                 if (vm.Game.Borrower != null)
                 {
                     vm.Game.Borrower.Entrys.Add(vm.Game);
-                    vm.Game.Borrower.Entrys.Remove(vm.UndoGame);
                 }
                 ((DataManager)this.DataContext).Games.Remove(vm.UndoGame);
                 ((DataManager)this.DataContext).Games.Add(vm.Game);
@@ -138,6 +141,22 @@ namespace MediaBase.Views.TableView
                     header.Column.ClearValue(GridViewColumn.WidthProperty); 
                 } 
             } 
+        }
+
+        /// <summary>
+        /// A header that the preferences collapse from the start never changes IsVisible, so its
+        /// column gets no width here.
+        /// </summary>
+        private void ListViewControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (GridViewColumn column in ((GridView)ListViewControl.View).Columns)
+            {
+                GridViewColumnHeader header = column.Header as GridViewColumnHeader;
+                if (header != null && header.Visibility == Visibility.Collapsed)
+                {
+                    column.Width = 0;
+                }
+            }
         }
 
         #endregion

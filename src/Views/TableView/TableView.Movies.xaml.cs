@@ -108,12 +108,15 @@ namespace MediaBase.Views.TableView
             if (DialogReturn == true)
             {
                 // Neuer Entleiher ?!
+                if (viewmodel.UndoMovie.Borrower != null)
+                {
+                    viewmodel.UndoMovie.Borrower.Entrys.Remove(viewmodel.UndoMovie);
+                }
                 if (viewmodel.Movie.Borrower != null)
                 {
-                    // The borrower's list gains the edited movie and loses the old object,
-                    // mirroring the swap in Movies below.
+                    // The borrower's list gains the edited movie; the old object has left its
+                    // own borrower's list above, mirroring the swap in Movies below.
                     viewmodel.Movie.Borrower.Entrys.Add(viewmodel.Movie);
-                    viewmodel.Movie.Borrower.Entrys.Remove(viewmodel.UndoMovie);
                 }
 
 
@@ -143,6 +146,22 @@ namespace MediaBase.Views.TableView
                 else
                 {
                     header.Column.ClearValue(GridViewColumn.WidthProperty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A header that the preferences collapse from the start never changes IsVisible, so its
+        /// column gets no width here.
+        /// </summary>
+        private void ListViewControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (GridViewColumn column in ((GridView)ListViewControl.View).Columns)
+            {
+                GridViewColumnHeader header = column.Header as GridViewColumnHeader;
+                if (header != null && header.Visibility == Visibility.Collapsed)
+                {
+                    column.Width = 0;
                 }
             }
         }

@@ -41,5 +41,21 @@ namespace MediaBase.Views.TableView
             else
                 header.Column.ClearValue(GridViewColumn.WidthProperty);
         }
+
+        /// <summary>
+        /// A header that the preferences collapse from the start never changes IsVisible, so its
+        /// column gets no width here.
+        /// </summary>
+        private void ListViewControl_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            foreach (GridViewColumn column in ((GridView)ListViewControl.View).Columns)
+            {
+                GridViewColumnHeader header = column.Header as GridViewColumnHeader;
+                if (header != null && header.Visibility == System.Windows.Visibility.Collapsed)
+                {
+                    column.Width = 0;
+                }
+            }
+        }
     }
 }

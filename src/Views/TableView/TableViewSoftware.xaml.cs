@@ -89,10 +89,13 @@ namespace MediaBase.Views.TableView
             if (result.HasValue && result.Value == true)
             {
                 // Replace software
+                if (manager.UndoSoftware.Borrower != null)
+                {
+                    manager.UndoSoftware.Borrower.Entrys.Remove(manager.UndoSoftware);
+                }
                 if (manager.Software.Borrower != null)
                 {
                     manager.Software.Borrower.Entrys.Add(manager.Software);
-                    manager.Software.Borrower.Entrys.Remove(manager.UndoSoftware);
                 }
                 ((DataManager)this.DataContext).Softwares.Remove(manager.UndoSoftware);
                 ((DataManager)this.DataContext).Softwares.Add(manager.Software);
@@ -122,6 +125,22 @@ namespace MediaBase.Views.TableView
                 else
                 {
                     header.Column.ClearValue(GridViewColumn.WidthProperty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A header that the preferences collapse from the start never changes IsVisible, so its
+        /// column gets no width here.
+        /// </summary>
+        private void ListViewControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            foreach (GridViewColumn column in ((GridView)ListViewControl.View).Columns)
+            {
+                GridViewColumnHeader header = column.Header as GridViewColumnHeader;
+                if (header != null && header.Visibility == Visibility.Collapsed)
+                {
+                    column.Width = 0;
                 }
             }
         }
