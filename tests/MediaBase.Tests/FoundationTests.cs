@@ -87,16 +87,16 @@ namespace MediaBase.Tests
         }
 
         /// <summary>
-        /// The import and its column choice split a header the same way: a separator inside
-        /// quotes joins its two halves into one column.
+        /// The import and its column choice split a header the same way: a field in quotes
+        /// comes out as its text, separator included.
         /// </summary>
         [Fact]
         public void QuotedHeaderNamesStayOneColumn()
         {
-            string header = "Title;\"Author;Name\";Year";
+            string header = "Title;\"Krieg; Frieden\";Year";
             string[] plain = header.Split(';');
             string[] columns = new DataImportText(";", null, null, null).ParseCSVLine(header, plain);
-            Assert.Equal(new[] { "Title", "\"Author" + "Name\"", "Year" }, columns);
+            Assert.Equal(new[] { "Title", "Krieg; Frieden", "Year" }, columns);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 
 using System.Drawing.Imaging;
 using System.Text;
@@ -24,15 +23,10 @@ namespace MediaBase.Manager.Export
         /// </summary>
         String IMG_SUB_DIR = "images";
 
-        /// <summary>
-        /// Matches RTF markup: groups like {\*...}, lone braces, and control words such as \par or
-        /// \fs20 with an optional numeric parameter and one trailing space.
-        /// </summary>
-        Regex regexObject = new Regex(@"\{\*?\\[^{}]+}|[{}]|\\\n?[A-Za-z]+\n?(?:-?\d+)?[ ]?");
-
         private String replaceTag(String tag, String key, String content, EntryBase entry)
         {
-            String value = entry.GetData(key);
+            // Summary and Notes are stored as RTF and go out as their plain text.
+            String value = RemoveTags(entry.GetData(key));
 
             // The ampersand is escaped first so the entities added by the later replacements are
             // not escaped again. For example "<" ends as "&lt;", not "&amp;lt;".
@@ -86,8 +80,8 @@ namespace MediaBase.Manager.Export
             content = replaceTag("[mmb:Position]", "Position", content, entry);
             content = replaceTag("[mmb:EAN]", "EAN", content, entry);
             content = replaceTag("[mmb:Borrower]", "Borrower", content, entry);
-            content = replaceTag("[mmb:Summary]", "Summary", RemoveTags(content), entry);
-            content = replaceTag("[mmb:Notes]", "Notes", RemoveTags(content), entry);
+            content = replaceTag("[mmb:Summary]", "Summary", content, entry);
+            content = replaceTag("[mmb:Notes]", "Notes", content, entry);
             content = replaceTag("[mmb:Seen]", "Seen", content, entry);
             content = replaceTag("[mmb:Rating]", "Rating", content, entry);
 			content = replaceTag("[mmb:Author]", "Author", content, entry);
@@ -120,10 +114,7 @@ namespace MediaBase.Manager.Export
         }
         public String RemoveTags(String rtfText)
         {
-            if (rtfText == null || rtfText == String.Empty)
-                return null;
-            var tmp = regexObject.Replace(rtfText, "");
-            return tmp.Replace("}", "");
+            return new DataExportText().RemoveTags(rtfText);
         }
         private void createFile(String filename, String header, String itemscontext, String footer, SortableObservableCollection<EntryBase> Data)
         {

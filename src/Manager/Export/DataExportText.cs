@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
+using System.Windows;
+using System.Windows.Documents;
 using MediaBase.Data;
 using MediaBase.Data.Structure;
 using System.Text;
@@ -68,16 +69,24 @@ namespace MediaBase.Manager.Export
             return row;
         }
 
-        private Regex regexObject = new Regex(@"\{\*?\\[^{}]+}|[{}]|\\\n?[A-Za-z]+\n?(?:-?\d+)?[ ]?");
-
+        /// <summary>
+        /// The plain text of an RTF value, as the masks store Summary and Notes (WPF writes its
+        /// words inside groups such as {\ltrch text}); any other value comes back as it is.
+        /// </summary>
         public string RemoveTags(string rtfText)
         {
             if (string.IsNullOrEmpty(rtfText))
                 return string.Empty;
+            if (!rtfText.StartsWith(@"{\rtf"))
+                return rtfText;
 
-            var text = regexObject.Replace(rtfText, "");
-
-            return text.Replace("}", "");
+            FlowDocument document = new FlowDocument();
+            TextRange range = new TextRange(document.ContentStart, document.ContentEnd);
+            using (MemoryStream stream = new MemoryStream(Encoding.Default.GetBytes(rtfText)))
+            {
+                range.Load(stream, DataFormats.Rtf);
+            }
+            return range.Text.TrimEnd();
         }
 
         public void Export(string filename, string seperator, SortableObservableCollection<EntryBase> data, List<bool?> checkedList)

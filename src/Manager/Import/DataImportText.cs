@@ -84,10 +84,20 @@ namespace MediaBase.Manager.Import
 
                 // Each earlier merge removed one column, so later indexes shift down by j. For
                 // example, `a;"b;c";d` splits into a, "b, c", d. Separator 2 lies inside the
-                // quotes, and columns 1 and 2 join as "bc" without the separator.
+                // quotes, and columns 1 and 2 join as "b;c", separator included.
                 i = i - j;
-                columnList[i - 1] = columnList[i - 1] + columnList[i];
+                columnList[i - 1] = columnList[i - 1] + Seperator + columnList[i];
                 columnList.RemoveAt(i);
+            }
+
+            // A field in quotes comes out as its text: "b;c" gives b;c.
+            for (int k = 0; k < columnList.Count; k++)
+            {
+                string column = columnList[k];
+                if (column.Length > 1 && column.StartsWith("\"") && column.EndsWith("\""))
+                {
+                    columnList[k] = column.Substring(1, column.Length - 2);
+                }
             }
             return columnList.ToArray();
         }
@@ -129,8 +139,8 @@ namespace MediaBase.Manager.Import
                     columns = line.Split(new string[] { Seperator }, StringSplitOptions.None);
                 }
 
-                // The quote merge only runs when the plain split gives the wrong column count.
-                if (columns.Length != Datatable.Columns.Count && line.Contains("\"") && Seperator != "\"")
+                // A line with quotes is parsed, so its quoted fields come out as their text.
+                if (line.Contains("\"") && Seperator != "\"")
                 {
                     columns = this.ParseCSVLine(line, columns);
                 }

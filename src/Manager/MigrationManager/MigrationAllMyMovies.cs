@@ -154,10 +154,10 @@ namespace MediaBase.Manager.MigrationManager
                         // throw and ends the import.
                         m.Country += dtCtyRow.Rows[0]["Name"].ToString() + ", ";
                     }
-                    if (m.Country != null)
+                    if (!string.IsNullOrEmpty(m.Country))
                     {
                         // Names are appended with a trailing ", ", so the last two characters are
-                        // cut, e.g. "USA, France, " becomes "USA, France". The property stays null
+                        // cut, e.g. "USA, France, " becomes "USA, France". The getter gives ""
                         // when there are no links, so nothing is trimmed.
                         m.Country = m.Country.Substring(0, m.Country.Length - 2);
                     }
@@ -178,7 +178,7 @@ namespace MediaBase.Manager.MigrationManager
                         daGenRow.Fill(dtGenRow);
                         m.Genre += dtGenRow.Rows[0]["Name"].ToString() + ", ";
                     }
-                    if (m.Genre != null)
+                    if (!string.IsNullOrEmpty(m.Genre))
                     {
                         m.Genre = m.Genre.Substring(0, m.Genre.Length - 2);
                     }
@@ -199,7 +199,7 @@ namespace MediaBase.Manager.MigrationManager
                         daActRow.Fill(dtActRow);
                         m.Actors += dtActRow.Rows[0]["Name"].ToString() + ", ";
                     }
-                    if (m.Actors != null)
+                    if (!string.IsNullOrEmpty(m.Actors))
                     {
                         m.Actors = m.Actors.Substring(0, m.Actors.Length - 2);
                     }
@@ -222,7 +222,7 @@ namespace MediaBase.Manager.MigrationManager
                         daDirRow.Fill(dtDirRow);
                         m.Director += dtDirRow.Rows[0]["Name"].ToString() + ", ";
                     }
-                    if (m.Director != null)
+                    if (!string.IsNullOrEmpty(m.Director))
                     {
                         m.Director = m.Director.Substring(0, m.Director.Length - 2);
                     }

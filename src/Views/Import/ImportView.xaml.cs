@@ -53,6 +53,9 @@ namespace MediaBase.Views.Import
             if (import == null)
                 return;
             SortableObservableCollection<EntryBase> entries = import.ButtonOk_Click(sender, e);
+            // Null while the tab does not show its column mapping yet: OK then does nothing.
+            if (entries == null)
+                return;
             foreach (EntryBase entry in entries)
             {
                 if (this.DataManager.hitUnregisteredMax())

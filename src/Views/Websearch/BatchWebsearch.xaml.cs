@@ -137,6 +137,8 @@ namespace MediaBase.Views.Websearch
                 return;
             IRequest request = ((KeyValuePair<string, Func<IRequest>>)sourceComboBox.SelectedItem).Value();
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            // Each run counts its own finds; what earlier runs completed is still taken on OK.
+            int found = 0;
             worker.DoWork += (s, args) =>
             {
                 for (int i = 0; i < picked.Count; i++)
@@ -145,8 +147,11 @@ namespace MediaBase.Views.Websearch
                     {
                         EntryBase done = LookUp(request, picked[i]);
                         if (done != null)
+                        {
                             lock (completed)
                                 completed[picked[i]] = done;
+                            found++;
+                        }
                     }
                     catch (Exception)
                     {
@@ -158,7 +163,7 @@ namespace MediaBase.Views.Websearch
             worker.ProgressChanged += (s, args) => progressBar.Value = args.ProgressPercentage;
             worker.RunWorkerCompleted += (s, args) =>
             {
-                statusLabel.Content = completed.Count + " / " + picked.Count;
+                statusLabel.Content = found + " / " + picked.Count;
                 startButton.IsEnabled = true;
                 okButton.IsEnabled = completed.Count > 0;
             };
