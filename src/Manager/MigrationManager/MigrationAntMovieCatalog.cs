@@ -1,20 +1,23 @@
 using System;
 using System.IO;
-using System.Linq;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using System.Xml.Linq;
+using System.Windows.Media.Imaging;
 using MediaBase.Data;
 
 namespace MediaBase.Manager.MigrationManager
 {
     /// <summary>
-    /// Takes the movies of an Ant Movie Catalog saved as XML (AntMovieCatalog/Catalog/Contents/
-    /// Movie, one attribute a field) into the collection, behind the same unregistered-entries
-    /// limit as the other migrations. Borrowers are matched to persons by name.
+    /// Takes the movies of an Ant Movie Catalog 3.5 database (*.amc) into the collection, behind
+    /// the same unregistered-entries limit as the other migrations. Borrowers are matched to
+    /// persons by name; the picture is the one stored in the file or the file it names.
     /// </summary>
     public class MigrationAntMovieCatalog : IMigrate
     {
+        /// <summary>The 65 characters every 3.5 database begins with.</summary>
+        internal const string Header = " AMC_3.5 Ant Movie Catalog 3.5.x   www.buypin.com    www.antp.be ";
+
         public bool StartMigrate(string filename, DataManager dataManager, ProgressBar bar)
         {
             if (!File.Exists(filename)) { return false; }
@@ -23,58 +26,84 @@ namespace MediaBase.Manager.MigrationManager
 
             try
             {
-                XElement[] movies = XDocument.Load(filename).Descendants("Movie").ToArray();
                 string folder = Path.GetDirectoryName(filename);
-                for (int i = 0; i < movies.Length; i++)
+                using (BinaryReader reader = new BinaryReader(File.OpenRead(filename)))
                 {
-                    XElement movie = movies[i];
-                    Func<string, string> field = name => (string)movie.Attribute(name);
-                    var m = new Movie();
-                    m.OriginalTitle = field("OriginalTitle");
-                    m.Title = string.IsNullOrEmpty(field("TranslatedTitle")) ? m.OriginalTitle : field("TranslatedTitle");
-                    m.Director = field("Director");
-                    m.Country = field("Country");
-                    m.Genre = field("Category");
-                    m.Year = field("Year");
-                    m.Length = field("Length");
-                    m.Actors = field("Actors");
-                    m.Website = field("URL");
-                    m.Summary = field("Description");
-                    m.Notes = field("Comments");
-                    m.Format = field("MediaType");
-                    m.MediaCount = field("Disks");
-                    m.Position = field("MediaLabel");
-                    m.Language = field("Languages");
-                    m.Seen = field("Checked") == "True";
-                    double rating;
-                    // The catalogue rates from 0 to 10.
-                    if (double.TryParse(field("Rating"), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out rating))
-                        m.Rating = rating * 10;
-                    DateTime date;
-                    if (DateTime.TryParse(field("Date"), out date))
-                        m.BuyDate = date;
-                    foreach (string audio in (field("AudioFormat") ?? string.Empty).Split(new[] { ',', '/' }, StringSplitOptions.RemoveEmptyEntries))
-                        m.AudioFormat.Add(audio.Trim());
-                    foreach (string subtitle in (field("Subtitles") ?? string.Empty).Split(new[] { ',', '/' }, StringSplitOptions.RemoveEmptyEntries))
-                        m.SubTitles.Add(subtitle.Trim());
-                    string picture = field("Picture");
-                    if (!string.IsNullOrEmpty(picture) && File.Exists(Path.Combine(folder, picture)))
-                        m.ProductImageOriginal = File.ReadAllBytes(Path.Combine(folder, picture));
-
-                    string borrower = field("Borrower");
-                    if (!string.IsNullOrEmpty(borrower))
+                    // The strings are in the code page of the Windows that wrote the file.
+                    Encoding encoding = Encoding.Default;
+                    ReadCatalogue(reader, encoding);
+                    while (reader.BaseStream.Position < reader.BaseStream.Length)
                     {
-                        Person person = dataManager.Persons.FirstOrDefault(p => p.Name == borrower || p.FirstName == borrower);
-                        if (person != null)
+                        Record record = ReadRecord(reader, encoding);
+                        var m = new Movie();
+                        m.OriginalTitle = record.OriginalTitle;
+                        m.Title = string.IsNullOrEmpty(record.TranslatedTitle) ? record.OriginalTitle : record.TranslatedTitle;
+                        m.Director = record.Director;
+                        m.Country = record.Country;
+                        m.Genre = record.Category;
+                        m.Year = record.Year == -1 ? string.Empty : record.Year.ToString();
+                        m.Length = record.Length == -1 ? string.Empty : record.Length.ToString();
+                        m.Actors = record.Actors;
+                        m.Website = record.URL;
+                        m.Summary = record.Description;
+                        m.Notes = record.Comments;
+                        m.Format = record.MediaType;
+                        m.MediaCount = record.Disks == -1 ? string.Empty : record.Disks.ToString();
+                        m.Position = record.MediaLabel;
+                        m.Language = record.Languages;
+                        m.Seen = record.Checked;
+                        // The catalogue rates in tenths from 0 to 100, as the program does.
+                        if (record.Rating != -1)
                         {
-                            person.Entrys.Add(m);
-                            m.Borrower = person;
+                            m.Rating = record.Rating;
                         }
-                    }
+                        if (record.DateAdded != -1)
+                        {
+                            m.BuyDate = new DateTime(1899, 12, 30).AddDays(record.DateAdded);
+                        }
+                        foreach (string audio in record.AudioFormat.Split(new[] { ',', '/' }, StringSplitOptions.RemoveEmptyEntries))
+                        {
+                            m.AudioFormat.Add(audio.Trim());
+                        }
+                        foreach (string subtitle in record.Subtitles.Split(new[] { ',', '/' }, StringSplitOptions.RemoveEmptyEntries))
+                        {
+                            m.SubTitles.Add(subtitle.Trim());
+                        }
 
-                    if (dataManager.hitUnregisteredMax()) break;
-                    MigrationAllMyBooks.Progress(bar, i + 1, movies.Length);
-                    dataManager.ObservableCollectionMarshaler.AddItem(dataManager.Movies, m);
+                        byte[] picture = record.Picture;
+                        if (picture.Length == 0 && File.Exists(Path.Combine(folder, record.PictureName)))
+                        {
+                            picture = File.ReadAllBytes(Path.Combine(folder, record.PictureName));
+                        }
+                        if (picture.Length > 0)
+                        {
+                            m.ProductImageOriginal = picture;
+                            BitmapImage bi = new BitmapImage();
+                            bi.BeginInit();
+                            bi.DecodePixelHeight = 85;
+                            bi.StreamSource = new MemoryStream(picture);
+                            bi.EndInit();
+                            m.ProductImageSmall = new ByteArrayConverter().GetEncodedImageData(bi);
+                        }
+
+                        if (record.Borrower.Length > 0)
+                        {
+                            foreach (Person person in dataManager.Persons)
+                            {
+                                if (person.Name == record.Borrower || person.FirstName == record.Borrower)
+                                {
+                                    person.Entrys.Add(m);
+                                    m.Borrower = person;
+                                    break;
+                                }
+                            }
+                        }
+
+                        if (dataManager.hitUnregisteredMax()) break;
+                        // The file has no index: the part read so far is the progress.
+                        MigrationAllMyBooks.Progress(bar, (int)reader.BaseStream.Position, (int)reader.BaseStream.Length);
+                        dataManager.ObservableCollectionMarshaler.AddItem(dataManager.Movies, m);
+                    }
                 }
             }
             catch (Exception ex)
@@ -83,6 +112,76 @@ namespace MediaBase.Manager.MigrationManager
                 return false;
             }
             return true;
+        }
+
+        /// <summary>The fields of one record that a movie takes.</summary>
+        internal class Record
+        {
+            public int DateAdded, Rating, Year, Length, Disks;
+            public bool Checked;
+            public string MediaLabel, MediaType, Borrower, OriginalTitle, TranslatedTitle, Director, Country, Category,
+                Actors, URL, Description, Comments, AudioFormat, Languages, Subtitles, PictureName;
+            public byte[] Picture;
+        }
+
+        /// <summary>Checks the header and reads past the catalogue's properties to the first record.</summary>
+        internal static void ReadCatalogue(BinaryReader reader, Encoding encoding)
+        {
+            if (Encoding.ASCII.GetString(reader.ReadBytes(Header.Length)) != Header)
+            {
+                throw new InvalidDataException("No Ant Movie Catalog 3.5 database.");
+            }
+            // Owner name, e-mail, web site and description.
+            for (int i = 0; i < 4; i++)
+            {
+                Text(reader, encoding);
+            }
+        }
+
+        /// <summary>Reads one record; the fields a movie has no place for are read past.</summary>
+        internal static Record ReadRecord(BinaryReader reader, Encoding encoding)
+        {
+            Record record = new Record();
+            reader.ReadInt32(); // number
+            record.DateAdded = reader.ReadInt32();
+            record.Rating = reader.ReadInt32();
+            record.Year = reader.ReadInt32();
+            record.Length = reader.ReadInt32();
+            reader.ReadInt32(); // video bitrate
+            reader.ReadInt32(); // audio bitrate
+            record.Disks = reader.ReadInt32();
+            record.Checked = reader.ReadBoolean();
+            record.MediaLabel = Text(reader, encoding);
+            record.MediaType = Text(reader, encoding);
+            Text(reader, encoding); // source
+            record.Borrower = Text(reader, encoding);
+            record.OriginalTitle = Text(reader, encoding);
+            record.TranslatedTitle = Text(reader, encoding);
+            record.Director = Text(reader, encoding);
+            Text(reader, encoding); // producer
+            record.Country = Text(reader, encoding);
+            record.Category = Text(reader, encoding);
+            record.Actors = Text(reader, encoding);
+            record.URL = Text(reader, encoding);
+            record.Description = Text(reader, encoding);
+            record.Comments = Text(reader, encoding);
+            Text(reader, encoding); // video format
+            record.AudioFormat = Text(reader, encoding);
+            Text(reader, encoding); // resolution
+            Text(reader, encoding); // frame rate
+            record.Languages = Text(reader, encoding);
+            record.Subtitles = Text(reader, encoding);
+            Text(reader, encoding); // size
+            // Only the extension (".jpg") where the picture is stored in the file.
+            record.PictureName = Text(reader, encoding);
+            record.Picture = reader.ReadBytes(reader.ReadInt32());
+            return record;
+        }
+
+        /// <summary>A string: its length, then as many bytes of text.</summary>
+        private static string Text(BinaryReader reader, Encoding encoding)
+        {
+            return encoding.GetString(reader.ReadBytes(reader.ReadInt32()));
         }
     }
 }
