@@ -123,8 +123,8 @@ namespace MediaBase.Tests
         public void OzonSearchesItsContext()
         {
             Assert.Equal("Солярис=0", Found(new OzonRequest("movie").ItemSearch("Солярис")));
-            Assert.Equal("Мастер и Маргарита  [Михаил Булгаков]=0", Found(new OzonRequest("book").ItemSearch("Мастер")));
-            Assert.Empty(new OzonRequest("book").ItemSearch("Солярис"));
+            Assert.Equal("Мастер и Маргарита  [Михаил Булгаков]=0", Found(new OzonRequest("div_book").ItemSearch("Мастер")));
+            Assert.Empty(new OzonRequest("div_book").ItemSearch("Солярис"));
         }
 
         [Fact]
