@@ -23,6 +23,9 @@ namespace MediaFileInfo
         private static readonly int[] Mpeg1Bitrates = { 0, 32, 40, 48, 56, 64, 80, 96, 112, 128, 160, 192, 224, 256, 320 };
         private static readonly int[] Mpeg2Bitrates = { 0, 8, 16, 24, 32, 40, 48, 56, 64, 80, 96, 112, 128, 144, 160 };
 
+        /// <summary>Hz by sample rate index for MPEG-1; MPEG-2 halves them, MPEG-2.5 quarters them.</summary>
+        private static readonly int[] Mpeg1SampleRates = { 44100, 48000, 32000 };
+
         public static MediaFileInfo Read(string file)
         {
             MediaFileInfo info = new MediaFileInfo { Filename = file };
@@ -86,7 +89,10 @@ namespace MediaFileInfo
                 info.Length = string.Format("{0}:{1:00}", lengthMs / 60000, lengthMs / 1000 % 60);
         }
 
-        /// <summary>Playing time from the first MPEG layer III frame's bitrate, for a constant bitrate.</summary>
+        /// <summary>
+        /// Playing time from the first MPEG layer III frame: the frame count of its Xing or Info
+        /// header where it has one (a variable bitrate), else its bitrate, for a constant bitrate.
+        /// </summary>
         private static long EstimateLength(byte[] data, int start)
         {
             for (int i = Math.Max(start, 0); i + 4 <= data.Length; i++)
@@ -98,6 +104,20 @@ namespace MediaFileInfo
                 if (index == 0 || index == 15)
                     continue;
                 int kbit = mpeg1 ? Mpeg1Bitrates[index] : Mpeg2Bitrates[index];
+                // The header stands behind the side information, which is shorter for mono.
+                bool mono = data[i + 3] >> 6 == 3;
+                int tag = i + 4 + (mpeg1 ? (mono ? 17 : 32) : (mono ? 9 : 17));
+                int rateIndex = (data[i + 2] >> 2) & 3;
+                if (rateIndex < 3 && tag + 12 <= data.Length && (data[tag + 7] & 1) != 0)
+                {
+                    string name = Encoding.ASCII.GetString(data, tag, 4);
+                    if (name == "Xing" || name == "Info")
+                    {
+                        int version = (data[i + 1] >> 3) & 3;
+                        int rate = Mpeg1SampleRates[rateIndex] >> (version == 3 ? 0 : version == 2 ? 1 : 2);
+                        return (long)(uint)BigEndian(data, tag + 8) * (mpeg1 ? 1152 : 576) * 1000 / rate;
+                    }
+                }
                 long audioBytes = data.Length - i - (data.Length >= 128 && Encoding.ASCII.GetString(data, data.Length - 128, 3) == "TAG" ? 128 : 0);
                 return audioBytes * 8 / kbit;
             }
@@ -107,9 +127,21 @@ namespace MediaFileInfo
         private static void ReadPdf(MediaFileInfo info, byte[] data)
         {
             string pdf = Encoding.GetEncoding(28591).GetString(data);
-            info.Title = PdfString(pdf, "Title");
-            info.Author = PdfString(pdf, "Author");
-            string created = PdfString(pdf, "CreationDate");
+            // Title, author and date stand in the document information dictionary that the
+            // trailer's /Info names, the last trailer being the newest; the whole file is searched
+            // only where there is none.
+            string document = pdf;
+            MatchCollection infos = Regex.Matches(pdf, @"/Info\s+(\d+)\s+(\d+)\s+R");
+            if (infos.Count > 0)
+            {
+                Match reference = infos[infos.Count - 1];
+                MatchCollection objects = Regex.Matches(pdf, @"(?<!\d)" + reference.Groups[1].Value + @"\s+" + reference.Groups[2].Value + @"\s+obj(.*?)endobj", RegexOptions.Singleline);
+                if (objects.Count > 0)
+                    document = objects[objects.Count - 1].Groups[1].Value;
+            }
+            info.Title = PdfString(document, "Title");
+            info.Author = PdfString(document, "Author");
+            string created = PdfString(document, "CreationDate");
             if (created != null && created.StartsWith("D:") && created.Length >= 6)
                 info.Year = created.Substring(2, 4);
             int pages = Regex.Matches(pdf, @"/Type\s*/Page(?![a-zA-Z])").Count;
@@ -117,16 +149,78 @@ namespace MediaFileInfo
                 info.Pages = pages.ToString();
         }
 
-        /// <summary>A literal string of the document information, e.g. /Title (Dune), or null.</summary>
+        /// <summary>
+        /// A string of the document information, literal as /Title (Dune) or hexadecimal as
+        /// /Title &lt;FEFF0044...&gt;, or null.
+        /// </summary>
         private static string PdfString(string pdf, string key)
         {
-            Match m = Regex.Match(pdf, "/" + key + @"\s*\(((?:\\.|[^\\)])*)\)");
+            Match m = Regex.Match(pdf, "/" + key + @"\s*(?:\(((?:\\.|[^\\)])*)\)|<([0-9A-Fa-f\s]*)>)", RegexOptions.Singleline);
             if (!m.Success)
                 return null;
-            string text = Regex.Replace(m.Groups[1].Value, @"\\(.)", "$1");
+            string text;
+            if (m.Groups[1].Success)
+            {
+                text = Unescape(m.Groups[1].Value);
+            }
+            else
+            {
+                string hex = Regex.Replace(m.Groups[2].Value, @"\s", string.Empty);
+                // A missing last digit counts as 0.
+                if (hex.Length % 2 == 1)
+                    hex += "0";
+                StringBuilder bytes = new StringBuilder();
+                for (int i = 0; i < hex.Length; i += 2)
+                    bytes.Append((char)Convert.ToByte(hex.Substring(i, 2), 16));
+                text = bytes.ToString();
+            }
             if (text.StartsWith("\u00FE\u00FF"))
                 text = Encoding.BigEndianUnicode.GetString(Encoding.GetEncoding(28591).GetBytes(text.Substring(2)));
             return text.Trim();
+        }
+
+        /// <summary>The bytes a literal string's escapes stand for: \n \r \t \b \f, \ddd in octal, and \( \) \\.</summary>
+        private static string Unescape(string text)
+        {
+            StringBuilder result = new StringBuilder();
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] != '\\' || i + 1 == text.Length)
+                {
+                    result.Append(text[i]);
+                    continue;
+                }
+                i++;
+                int digits = 0;
+                int code = 0;
+                while (digits < 3 && i + digits < text.Length && text[i + digits] >= '0' && text[i + digits] <= '7')
+                {
+                    code = code * 8 + text[i + digits] - '0';
+                    digits++;
+                }
+                if (digits > 0)
+                {
+                    result.Append((char)(code & 0xFF));
+                    i += digits - 1;
+                    continue;
+                }
+                switch (text[i])
+                {
+                    case 'n': result.Append('\n'); break;
+                    case 'r': result.Append('\r'); break;
+                    case 't': result.Append('\t'); break;
+                    case 'b': result.Append('\b'); break;
+                    case 'f': result.Append('\f'); break;
+                    // A backslash at the end of a line continues the string on the next.
+                    case '\r':
+                        if (i + 1 < text.Length && text[i + 1] == '\n')
+                            i++;
+                        break;
+                    case '\n': break;
+                    default: result.Append(text[i]); break;
+                }
+            }
+            return result.ToString();
         }
 
         private static int Syncsafe(byte[] data, int pos)
@@ -168,9 +262,9 @@ namespace MediaFileInfo
         /// <summary>"(17)", "(17)Rock" or "17" name genre 17 of ID3 version 1; any other text is the genre.</summary>
         private static string Genre(string text)
         {
-            Match m = Regex.Match(text, @"^\(?(\d+)\)?(.*)$");
+            Match m = Regex.Match(text, @"^\((\d+)\)(.*)$|^(\d+)$");
             int number;
-            if (!m.Success || !int.TryParse(m.Groups[1].Value, out number))
+            if (!m.Success || !int.TryParse(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[3].Value, out number))
                 return text;
             return m.Groups[2].Value.Length > 0 ? m.Groups[2].Value : number < Genres.Length ? Genres[number] : text;
         }
