@@ -53,12 +53,7 @@ namespace MediaBase.Manager.MigrationManager
                     if (images.Rows.Count > 0)
                     {
                         b.ProductImageOriginal = (byte[])images.Rows[0]["image"];
-                        BitmapImage bi = new BitmapImage();
-                        bi.BeginInit();
-                        bi.DecodePixelHeight = 85;
-                        bi.StreamSource = new MemoryStream(b.ProductImageOriginal);
-                        bi.EndInit();
-                        b.ProductImageSmall = new ByteArrayConverter().GetEncodedImageData(bi);
+                        b.ProductImageSmall = SmallImage(b.ProductImageOriginal);
                     }
 
                     b.Author = Linked(dbConn, "AuthorsLink", "Authors", "AuthorID", bookId);
@@ -148,6 +143,17 @@ namespace MediaBase.Manager.MigrationManager
                 bar.Maximum = max;
                 bar.Value = value;
             }));
+        }
+
+        /// <summary>The picture 85 pixels high, as the lists show a cover.</summary>
+        internal static byte[] SmallImage(byte[] original)
+        {
+            BitmapImage bi = new BitmapImage();
+            bi.BeginInit();
+            bi.DecodePixelHeight = 85;
+            bi.StreamSource = new MemoryStream(original);
+            bi.EndInit();
+            return new ByteArrayConverter().GetEncodedImageData(bi);
         }
 
         /// <summary>The rows a parameterised query gives.</summary>

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media.Imaging;
 using MediaBase.Data;
 
 namespace MediaBase.Manager.MigrationManager
@@ -78,12 +77,7 @@ namespace MediaBase.Manager.MigrationManager
                         if (picture.Length > 0)
                         {
                             m.ProductImageOriginal = picture;
-                            BitmapImage bi = new BitmapImage();
-                            bi.BeginInit();
-                            bi.DecodePixelHeight = 85;
-                            bi.StreamSource = new MemoryStream(picture);
-                            bi.EndInit();
-                            m.ProductImageSmall = new ByteArrayConverter().GetEncodedImageData(bi);
+                            m.ProductImageSmall = MigrationAllMyBooks.SmallImage(picture);
                         }
 
                         if (record.Borrower.Length > 0)
