@@ -16,10 +16,12 @@ namespace MediaBase.Util
         public static String CreatePlayList(ObservableCollection<Song> songs)
         {
             String folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\MediaBase";
-            FileStream fs = File.Create(folder + "\\temp.wpl");
-            StreamWriter wr = new StreamWriter(fs);
+            FileStream fs = null;
+            StreamWriter wr = null;
             try
             {
+                fs = File.Create(folder + "\\temp.wpl");
+                wr = new StreamWriter(fs);
                 wr.WriteLine("<?wpl version=\"1.0\"?>");
                 wr.WriteLine("<smil>");
                 wr.WriteLine("\t<head>");
@@ -51,8 +53,10 @@ namespace MediaBase.Util
             {
                 // Closing the writer flushes its buffered lines to the file before the stream is
                 // closed.
-                wr.Close();
-                fs.Close();
+                if (wr != null)
+                    wr.Close();
+                if (fs != null)
+                    fs.Close();
             }
         }
 
@@ -62,7 +66,7 @@ namespace MediaBase.Util
                 return;
 
             string entry = "\t\t\t<media src=\"";
-            entry += fileName + "\"/>";
+            entry += System.Security.SecurityElement.Escape(fileName) + "\"/>";
 
             stream.WriteLine(entry);
         }

@@ -184,7 +184,8 @@ namespace MediaBase.Views
 					// Writes the song list to a playlist file and opens it with the program
 					// associated with that file type.
 					string filename = PlaylistUtil.CreatePlayList(m.Songlist);
-					Process.Start(filename);   
+					if (filename != null)
+						Process.Start(filename);   
 				}
 			}
 		}

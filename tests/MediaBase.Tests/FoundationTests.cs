@@ -72,7 +72,8 @@ namespace MediaBase.Tests
             {
                 new Song("Intro", "1:02", "/music/01.mp3"),
                 new Song("Without file"),
-                new Song("Outro", "2:10", "/music/02.mp3")
+                new Song("Outro", "2:10", "/music/02.mp3"),
+                new Song("Duet", "3:00", "/music/Tom & Jerry.mp3")
             };
             using (StreamWriter writer = new StreamWriter(new MemoryStream()))
             {
@@ -82,13 +83,14 @@ namespace MediaBase.Tests
                 writer.BaseStream.Position = 0;
                 string playlist = new StreamReader(writer.BaseStream).ReadToEnd();
                 Assert.Equal("\t\t\t<media src=\"/music/01.mp3\"/>" + System.Environment.NewLine
-                    + "\t\t\t<media src=\"/music/02.mp3\"/>" + System.Environment.NewLine, playlist);
+                    + "\t\t\t<media src=\"/music/02.mp3\"/>" + System.Environment.NewLine
+                    + "\t\t\t<media src=\"/music/Tom &amp; Jerry.mp3\"/>" + System.Environment.NewLine, playlist);
             }
         }
 
         /// <summary>
         /// The import and its column choice split a header the same way: a field in quotes
-        /// comes out as its text, separator included.
+        /// comes out as its text, separator included, and an empty field keeps its place.
         /// </summary>
         [Fact]
         public void QuotedHeaderNamesStayOneColumn()
@@ -97,6 +99,10 @@ namespace MediaBase.Tests
             string[] plain = header.Split(';');
             string[] columns = new DataImportText(";", null, null, null).ParseCSVLine(header, plain);
             Assert.Equal(new[] { "Title", "Krieg; Frieden", "Year" }, columns);
+
+            string withEmpty = "Title;;\"Krieg; Frieden\";Year";
+            columns = new DataImportText(";", null, null, null).ParseCSVLine(withEmpty, withEmpty.Split(';'));
+            Assert.Equal(new[] { "Title", "", "Krieg; Frieden", "Year" }, columns);
         }
     }
 }

@@ -241,6 +241,7 @@ namespace MediaBase.Manager.DatabaseManager
             // The buffer is sized to the whole resource, so the stream has to report its Length.
             byte[] data = new byte[wmov.Length];
             wmov.Read(data,0,data.Length);
+            wmov.Close();
             return data;
         }
     }

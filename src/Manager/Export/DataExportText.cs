@@ -99,8 +99,13 @@ namespace MediaBase.Manager.Export
 			}
 			StreamWriter file = new StreamWriter(filename, false, encoding);
 
-            string headerLine = createHeader(data.First(), checkedList, seperator);
-            file.WriteLine(headerLine);
+            // The header takes its keys from the first entry; an empty collection gives an empty
+            // file.
+            if (data.Count != 0)
+            {
+                string headerLine = createHeader(data.First(), checkedList, seperator);
+                file.WriteLine(headerLine);
+            }
             foreach (var entry in data)
             {
                 string row = CreateEntryRow(entry, checkedList, seperator);

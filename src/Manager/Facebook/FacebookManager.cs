@@ -67,9 +67,10 @@ namespace MediaBase.Manager.Facebook
 
                 return false;
             }
+            TcpClient client = null;
             try
             {
-                TcpClient client = new TcpClient(MediaBase.Properties.Settings.Default.ConnectServer, 3688); //connect to server
+                client = new TcpClient(MediaBase.Properties.Settings.Default.ConnectServer, 3688); //connect to server
                 NetworkStream stream = client.GetStream();
                 StreamReader reader = new StreamReader(stream);
                 StreamWriter writer = new StreamWriter(stream);
@@ -353,6 +354,13 @@ namespace MediaBase.Manager.Facebook
             {
                 return false;
             }
+            finally
+            {
+                if (client != null)
+                {
+                    client.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -376,9 +384,10 @@ namespace MediaBase.Manager.Facebook
 
                 return;
             }
+            TcpClient client = null;
             try
             {
-                TcpClient client = new TcpClient(MediaBase.Properties.Settings.Default.ConnectServer, 3688); //connect to server
+                client = new TcpClient(MediaBase.Properties.Settings.Default.ConnectServer, 3688); //connect to server
                 NetworkStream stream = client.GetStream();
                 StreamReader reader = new StreamReader(stream);
                 StreamWriter writer = new StreamWriter(stream);
@@ -416,6 +425,13 @@ namespace MediaBase.Manager.Facebook
             }
             catch 
             {
+            }
+            finally
+            {
+                if (client != null)
+                {
+                    client.Close();
+                }
             }
         }
     }

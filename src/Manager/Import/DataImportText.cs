@@ -74,7 +74,8 @@ namespace MediaBase.Manager.Import
                     }
                 }
 
-                offset += Seperator.Length;
+                // The next search starts right after this separator, so adjacent separators count.
+                offset += Seperator.Length - 1;
             }
 
             List<string> columnList = columns.ToList<string>();

@@ -27,9 +27,10 @@ namespace MediaBase.Manager.MigrationManager
             WarnUnregistered();
 
             var connString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filename + ";User Id=admin;Password=;";
+            OleDbConnection dbConn = null;
             try
             {
-                OleDbConnection dbConn = new OleDbConnection(connString);
+                dbConn = new OleDbConnection(connString);
                 dbConn.Open();
 
                 foreach (DataRow row in Table(dbConn, "SELECT * FROM friends").Rows)
@@ -117,6 +118,14 @@ namespace MediaBase.Manager.MigrationManager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
+            }
+            finally
+            {
+                if (dbConn != null)
+                {
+                    dbConn.Close();
+                }
             }
 
             return true;

@@ -56,9 +56,10 @@ namespace MediaBase.Manager.MigrationManager
 
             // Must be set before the loop, because UpdateProgressbar uses it for every movie.
             progressBar = bar;
+            OleDbConnection dbConn = null;
             try
             {
-                OleDbConnection dbConn = new OleDbConnection(connString);
+                dbConn = new OleDbConnection(connString);
                 dbConn.Open();
 
                 #region Migrate Friends to Persons
@@ -318,8 +319,16 @@ namespace MediaBase.Manager.MigrationManager
             }
             catch (Exception ex)
             {
-                // Rows added before the failure stay in the collections.
-                MessageBox.Show(ex.StackTrace);
+                // Rows added before the failure stay in the collections; the window stays open.
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+            finally
+            {
+                if (dbConn != null)
+                {
+                    dbConn.Close();
+                }
             }
 
             return true;

@@ -112,9 +112,9 @@ namespace MediaBase.Manager.MigrationManager
             }
             catch (Exception e)
             {
-                // Rows added before a failure stay. The method still returns true; false means
-                // only that the file was missing.
-                System.Windows.MessageBox.Show(e.StackTrace);
+                // Rows added before a failure stay; false keeps the window open.
+                System.Windows.MessageBox.Show(e.Message);
+                return false;
             }
             return true;
         }

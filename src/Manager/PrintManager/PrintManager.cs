@@ -69,7 +69,7 @@ namespace MediaBase.Manager.PrintManager
                     items[j].HorizontalAlignment = HorizontalAlignment.Left;
 
                     Border singleEntry = new Border();
-                    singleEntry.Width = blockWidth;
+                    singleEntry.Width = entrywidth;
                     singleEntry.BorderThickness = new Thickness(1);
                     singleEntry.BorderBrush = Brushes.Transparent;
                     singleEntry.Child = items[j];

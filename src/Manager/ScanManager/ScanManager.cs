@@ -255,11 +255,12 @@ namespace MediaBase.Manager.ScanManager
                 foreach (MediaFileInfo.MediaFileInfo fileInfo in albumInfo.Tracks.Values)
                 {
                     Song tmp_song = new Song();
-                    if (combineSimilar)
+                    if (combineSimilar || MusicDictionary.ContainsKey(item.Key))
                     {
                         ObservableCollection<Song> songs = music.Songlist;
-                        // With combineSimilar, a track whose title matches an existing song reuses
-                        // that song, so a rescan updates its filename and length.
+                        // With combineSimilar, or on an album already in the collection, a track
+                        // whose title matches an existing song reuses that song, so a rescan
+                        // updates its filename and length.
                         IEnumerable<Song> foundSong = songs.Where(song => song.Name == fileInfo.Title);
                         if (foundSong.Count() > 0)
                         {
@@ -272,7 +273,11 @@ namespace MediaBase.Manager.ScanManager
                     tmp_song.Length = fileInfo.Length;
                     tmp_song.Name = fileInfo.Title;
 
-                    marshaler.AddItem<Song>(music.Songlist, tmp_song);
+                    // A reused song is already in the list.
+                    if (!music.Songlist.Contains(tmp_song))
+                    {
+                        marshaler.AddItem<Song>(music.Songlist, tmp_song);
+                    }
                 }
 
                 // Check limit of the unregistered version

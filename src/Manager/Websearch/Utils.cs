@@ -21,6 +21,7 @@ namespace MediaBase.Manager.Websearch
         /// <returns></returns>
         public static string ReadURLToString(string url)
         {
+            WebResponse webResponse = null;
             try
             {
                 WebRequest myRequest = WebRequest.Create(url);
@@ -29,7 +30,7 @@ namespace MediaBase.Manager.Websearch
                 // A WebProxy without an address sends the request directly, bypassing the system's
                 // default proxy.
                 myRequest.Proxy = new WebProxy();
-                WebResponse webResponse = myRequest.GetResponse();
+                webResponse = myRequest.GetResponse();
                 Stream webStream = webResponse.GetResponseStream();
                 string content;
                 StreamReader sr = new StreamReader(webStream);
@@ -46,6 +47,13 @@ namespace MediaBase.Manager.Websearch
                 LocTextExtension loc = new LocTextExtension("MediaBase:Language:ErrorTimeout");
                 loc.ResolveLocalizedValue(out error);
                 throw new Exception(error);
+            }
+            finally
+            {
+                if (webResponse != null)
+                {
+                    webResponse.Close();
+                }
             }
         }
         /// <summary>

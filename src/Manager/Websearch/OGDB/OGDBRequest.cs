@@ -196,6 +196,10 @@ namespace MediaBase.Manager.Websearch.OGDB
                             systemString = systemString.Substring(resSystem.Length);
                             systemString = systemString.Substring(0, systemString.IndexOf("</td>"));
                         }
+                        else
+                        {
+                            systemString = string.Empty;
+                        }
 
 
 

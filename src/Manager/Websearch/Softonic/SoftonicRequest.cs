@@ -193,9 +193,9 @@ namespace MediaBase.Manager.Websearch.Softonic
 
                 foreach(XmlNode node in programnode["languages"])
                 {
-                    // Repeated names are dropped by a substring test on the text joined so far.
+                    // Repeated names are dropped by a test for the whole name in the text joined so far.
                     String language = getKey(oldsoftware.Language, "name", node);
-                    if (!Language.Contains(language))
+                    if (!(", " + Language).Contains(", " + language + ", "))
                     {
                         Language += language + ", ";
                     }   
@@ -204,7 +204,7 @@ namespace MediaBase.Manager.Websearch.Softonic
                 foreach(XmlNode node in programnode["compatible"])
                 {
                     String platform = getKey(oldsoftware.Platform, "name", node);
-                    if (!Platform.Contains(platform))
+                    if (!(", " + Platform).Contains(", " + platform + ", "))
                     {
                         Platform += platform + ", ";
                     }   
