@@ -51,9 +51,9 @@ namespace Freedb {
       posBegin = posEnd;
       posBegin++;
 
-      posEnd = queryResult.IndexOf('/', posBegin);
-      // The artist drops the character before '/' and the title skips "/ ". For example, "Artist /
-      // Album" gives "Artist" and "Album".
+      posEnd = queryResult.IndexOf(" / ", posBegin) + 1;
+      // The separator is " / ", so a slash inside the artist stays. The artist drops the character
+      // before '/' and the title skips "/ ". For example, "AC/DC / Album" gives "AC/DC" and "Album".
       m_Artist = queryResult.Substring(posBegin, posEnd - posBegin - 1);
       posBegin = posEnd;
       posBegin += 2;

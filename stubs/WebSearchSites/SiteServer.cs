@@ -118,7 +118,7 @@ namespace WebSearchSites
         /// <summary>True when every word of the keywords stands in the title, in any case.</summary>
         private static bool Matches(string title, string keywords)
         {
-            string[] words = (keywords ?? string.Empty).Split(new[] { ' ', '+', '-' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = (keywords ?? string.Empty).Split(new[] { ' ', '-' }, StringSplitOptions.RemoveEmptyEntries);
             return words.Length > 0 && words.All(w => title.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0);
         }
 
@@ -261,7 +261,7 @@ namespace WebSearchSites
                     foreach (var tag in g.Elements("tag").GroupBy(t => (string)t.Attribute("label")))
                         page.AppendFormat("<tr><td class=\"tbold\">{0}</td>\n<td class=\"tnorm\" width=\"*\">{1}</td></tr>\n",
                             tag.Key, string.Join("<br />", tag.Select(t => Html(t.Value))));
-                    page.AppendFormat("<tr><td><a href=\"/imageview.php?image_id={0}&limit=0\">Cover</a></td></tr>\n", (string)g.Attribute("id"));
+                    page.AppendFormat("<tr><td><a href=\"/imageview.php?image_id={0}&limit=0\">Front-Cover</a></td></tr>\n", (string)g.Attribute("id"));
                     break;
             }
             return page.Append("</table></body></html>").ToString();

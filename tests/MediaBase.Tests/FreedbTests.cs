@@ -32,6 +32,9 @@ namespace MediaBase.Tests
             Assert.Equal("3106c305", disc.Discid);
             Assert.Equal("The Example Band", disc.Artist);
             Assert.Equal("First Light", disc.Title);
+            QueryResult slashed = new QueryResult("200 rock 3106c305 AC/DC / Back in Black");
+            Assert.Equal("AC/DC", slashed.Artist);
+            Assert.Equal("Back in Black", slashed.Title);
 
             CDEntry entry = freedb.Read(disc);
             Assert.Equal("1998", entry.Year);

@@ -135,21 +135,26 @@ namespace MediaBase.Tests
             Assert.Empty(softonic.ItemSearch("photo shop"));
         }
 
+        /// <summary>A search that failed is fetched again when it is repeated.</summary>
         [Fact]
         public void AnAddressWhereNothingAnswersGivesTheTimeoutText()
         {
             string page = Settings.Default.OFDBPageUrl;
+            OFDBRequest ofdb = new OFDBRequest();
             Settings.Default["OFDBPageUrl"] = "http://127.0.0.1:" + WebSitesFixture.FreePort() + "/view.php?";
             try
             {
-                Exception error = Assert.ThrowsAny<Exception>(() => new OFDBRequest().ItemSearch("alien"));
+                Exception error = Assert.ThrowsAny<Exception>(() => ofdb.ItemSearch("alien"));
                 Assert.Equal(Extensions.LocalizeName("ErrorTimeout"), error.Message);
                 Assert.NotEqual("ErrorTimeout", error.Message);
+                Assert.ThrowsAny<Exception>(() => ofdb.VersionSearch("1234"));
             }
             finally
             {
                 Settings.Default["OFDBPageUrl"] = page;
             }
+            Assert.Equal("Alien (1979)=1234|Aliens - Die Rückkehr (1986)=1235", Found(ofdb.ItemSearch("alien")));
+            Assert.Equal(2, ofdb.VersionSearch("1234").Count);
         }
     }
 }

@@ -64,12 +64,13 @@ namespace MediaBase.Manager.Websearch
         public static XmlDocument ReadURLToXML(string url)
         {
             XmlDocument myXML = new XmlDocument();
+            WebResponse webResponse = null;
             try
             {
                 WebRequest myRequest = WebRequest.Create(url);
                 myRequest.Timeout = 10000;
                 myRequest.Proxy = new WebProxy();
-                WebResponse webResponse = myRequest.GetResponse();
+                webResponse = myRequest.GetResponse();
                 // The stream goes straight into Load, so malformed XML also ends up in the catch
                 // below with the timeout text.
                 myXML.Load(webResponse.GetResponseStream());
@@ -80,6 +81,13 @@ namespace MediaBase.Manager.Websearch
                 LocTextExtension loc = new LocTextExtension("MediaBase:Language:ErrorTimeout");
                 loc.ResolveLocalizedValue(out error);
                 throw new Exception(error);
+            }
+            finally
+            {
+                if (webResponse != null)
+                {
+                    webResponse.Close();
+                }
             }
             return myXML;
         }

@@ -192,6 +192,7 @@ namespace MediaBase.Manager.Websearch.Amazon
         private XmlDocument ReadURLToXML(string url)
         {
             XmlDocument doc = new XmlDocument();
+            WebResponse resp = null;
             try
             {
                 // The string literal is interned, so every instance locks the same object.
@@ -205,7 +206,7 @@ namespace MediaBase.Manager.Websearch.Amazon
                     // An empty WebProxy has no address, so the request goes direct rather than
                     // through the system default proxy.
                     req.Proxy = new WebProxy();
-                    WebResponse resp = req.GetResponse();
+                    resp = req.GetResponse();
                     doc.Load(resp.GetResponseStream());
                     // Stamped only after the response has loaded, so a failed request does not
                     // delay the next one.
@@ -219,6 +220,13 @@ namespace MediaBase.Manager.Websearch.Amazon
                 string errormessage = string.Empty;
                 new WPFLocalizeExtension.Extensions.LocTextExtension("MediaBase:Language:ErrorTimeout").ResolveLocalizedValue(out errormessage);
                 throw new Exception(errormessage);
+            }
+            finally
+            {
+                if (resp != null)
+                {
+                    resp.Close();
+                }
             }
             // Service errors arrive as a normal XML reply with a Message element. This check sits
             // outside the try, so that text reaches the caller instead of the timeout message.
@@ -748,9 +756,9 @@ namespace MediaBase.Manager.Websearch.Amazon
             music.ReleaseDate = setDate(music.ReleaseDate, "ReleaseDate", itemattributes);
             // Parsed again from an unset date, so Year follows the reply even when ReleaseDate
             // above was kept. When ReleaseDate is missing or not in three parts, this stays
-            // default(DateTime) and Year becomes "1".
+            // default(DateTime) and Year is left as it was.
             DateTime tmpdate = setDate(default(DateTime), "ReleaseDate", itemattributes);
-            if ((Preferences.IsOverwriteInfo) || (music.Year == null) || (music.Year == string.Empty))
+            if (tmpdate != default(DateTime) && ((Preferences.IsOverwriteInfo) || (music.Year == null) || (music.Year == string.Empty)))
                 music.Year = tmpdate.Year.ToString();
             music.EAN = getKey(music.EAN, "EAN", itemattributes);
             #region image
@@ -898,7 +906,7 @@ namespace MediaBase.Manager.Websearch.Amazon
             game.System = getKey(game.System, "HardwarePlatform", itemattributes);
             game.ReleaseDate = setDate(game.ReleaseDate, "ReleaseDate", itemattributes);
             DateTime tmpdate = setDate(default(DateTime), "ReleaseDate", itemattributes);
-            if ((Preferences.IsOverwriteInfo) || (game.Year == null) || (game.Year == string.Empty))
+            if (tmpdate != default(DateTime) && ((Preferences.IsOverwriteInfo) || (game.Year == null) || (game.Year == string.Empty)))
                 game.Year = tmpdate.Year.ToString();
 
             #region special information for game
@@ -957,7 +965,7 @@ namespace MediaBase.Manager.Websearch.Amazon
             software.Format = getKey(software.Format, "Binding", itemattributes);
             software.ReleaseDate = setDate(software.ReleaseDate, "ReleaseDate", itemattributes);
             DateTime tmpdate = setDate(default(DateTime), "ReleaseDate", itemattributes);
-            if ((Preferences.IsOverwriteInfo) || (software.Year == null) || (software.Year == string.Empty))
+            if (tmpdate != default(DateTime) && ((Preferences.IsOverwriteInfo) || (software.Year == null) || (software.Year == string.Empty)))
                 software.Year = tmpdate.Year.ToString();
 
             #region image

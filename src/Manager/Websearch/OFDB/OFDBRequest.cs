@@ -87,7 +87,6 @@ namespace MediaBase.Manager.Websearch.OFDB
             {
                 return TitleList;
             }
-            searchedKeywords = keywords;
             TitleList.Clear();
 
             // The page request is outside the try, so a failure while reading the URL reaches the
@@ -128,6 +127,8 @@ namespace MediaBase.Manager.Websearch.OFDB
                     }
                 }
 
+                // Kept only after a search that worked, so a failed one is fetched again.
+                searchedKeywords = keywords;
                 return TitleList;
             }
             catch
@@ -147,7 +148,6 @@ namespace MediaBase.Manager.Websearch.OFDB
             }
 
             VersionList.Clear();
-            searchedVersionId = id;
 
             string searchurl = PAGEURL + VERSIONTAG + id;
 
@@ -178,6 +178,7 @@ namespace MediaBase.Manager.Websearch.OFDB
                     VersionList.Add(resultItem);
                 }
 
+                searchedVersionId = id;
                 return VersionList;
             }
             catch

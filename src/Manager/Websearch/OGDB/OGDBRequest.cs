@@ -65,11 +65,11 @@ namespace MediaBase.Manager.Websearch.OGDB
             {
                 searchedKeywords = keywords;
                 //Replace spaces for the search method that will be used
-                keywords = keywords.Replace(" ", "+");
+                keywords = Utils.PercentEncodeRfc3986(keywords).Replace("%20", "+");
 
                 Titlelist.Clear();
 
-                String webpage = URL + TITLESEARCHPREFIX + Utils.PercentEncodeRfc3986(keywords);
+                String webpage = URL + TITLESEARCHPREFIX + keywords;
                 //Read in the website as a string
                 String html = Utils.ReadURLToString(webpage);
                 //Now the string "html" should contain each result with links to the single
@@ -324,6 +324,11 @@ namespace MediaBase.Manager.Websearch.OGDB
         private string GetDeveloperList(string oldvalue, string content, string tag)
         {
             string devtags = GetRawTag(oldvalue, content, tag);
+            // Neither an old value nor the label: nothing to split.
+            if (devtags == null)
+            {
+                return oldvalue;
+            }
 
             string[] brtags = { "<br/>", "<br />", "</br>", "<br>" };
 
@@ -369,6 +374,10 @@ namespace MediaBase.Manager.Websearch.OGDB
         private Game SetDate(Game game, string content)
         {
             string date = GetTag(null, content, "Erschienen:");
+            if (date == null)
+            {
+                return game;
+            }
 
             if (date.Split('.').Length == 1)
             {
@@ -408,10 +417,15 @@ namespace MediaBase.Manager.Websearch.OGDB
         private Game SetIndiziert(Game game, string content)
         {
             // The flag is written only when overwriting is enabled. "ja" in any case sets it, and
-            // any other value clears it.
+            // any other value clears it; a page without the label leaves it.
             if (Preferences.IsOverwriteInfo)
             {
                 string tagvalue = GetTag(null, content, "Indiziert:");
+                if (tagvalue == null)
+                {
+                    return game;
+                }
+
                 if (tagvalue.ToLower() == "ja")
                 {
                     game.IsIndiziert = true;
@@ -472,10 +486,11 @@ namespace MediaBase.Manager.Websearch.OGDB
             {
                 try
                 {
-                    if (!content.Contains("Front-Cover"))
+                    if (content.Contains("Front-Cover"))
                     {
-                        // Takes the first image link. The leading "/" is cut off because URL
-                        // already ends with one, e.g. "/imageview.php?image_id=1&limit=0" becomes
+                        // A page with a front cover: takes the first image link. The leading "/"
+                        // is cut off because URL already ends with one, e.g.
+                        // "/imageview.php?image_id=1&limit=0" becomes
                         // URL + "imageview.php?image_id=1&limit=0".
                         var search = new Regex("<a href=\"/imageview.php\\?image_id=(\\S)*&limit=0\">");
                         var res = search.Match(content);

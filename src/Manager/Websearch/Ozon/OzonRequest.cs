@@ -103,6 +103,7 @@ namespace MediaBase.Manager.Websearch.Ozon
 
             }
 
+            searchedKeywords = keywords;
             return TitleList;
         }
 
