@@ -947,7 +947,8 @@ namespace MediaBase
                     {
                         // isChanged is also reset after Load returns on the load thread, next to
                         // the reset Load queues for the UI thread.
-                        ThreadStart myThreadDelegate = new ThreadStart(() => { Load(ofd.FileName); isChanged = false; });
+                        // A file that cannot be read is reported, and the overlay is taken away.
+                        ThreadStart myThreadDelegate = new ThreadStart(() => { try { Load(ofd.FileName); isChanged = false; } catch (Exception ex) { System.Windows.MessageBox.Show("An error has occured! Please make screenshot: \n" + ex.Message + "\n Error occured MenuOpen."); HideBusyDialog(); } });
                         // A foreground thread, so the process stays alive until the load has
                         // finished.
                         Thread loadThread = new Thread(myThreadDelegate);
@@ -960,7 +961,7 @@ namespace MediaBase
 
         /// <summary>
         /// Saves synchronously on the calling thread. With no file name yet, it asks for one and
-        /// remembers it.
+        /// remembers it; when that dialog is cancelled, isChanged stays set.
         /// </summary>
         private void saveDataBase()
         {
@@ -994,7 +995,10 @@ namespace MediaBase
                 }
             }
 
-            isChanged = false;
+            if (DatabaseFilename != string.Empty)
+            {
+                isChanged = false;
+            }
         }
 
         /// <summary>
@@ -1019,6 +1023,11 @@ namespace MediaBase
                 if (result == MessageBoxResult.Yes)
                 {
                     saveDataBase();
+                    // Nothing was saved: the collection stays.
+                    if (isChanged)
+                    {
+                        return;
+                    }
                 }
                 else if (result == MessageBoxResult.Cancel)
                 {
@@ -1481,13 +1490,14 @@ namespace MediaBase
                         // HideBusyDialog marshals back to the UI thread, so calling it from the
                         // save thread is allowed.
                         ThreadStart myThreadDelegate =
-                        new ThreadStart(() => { XmlManager xmlManager = new XmlManager(this.DataManager); xmlManager.Save(DatabaseFilename); HideBusyDialog(); });
+                        new ThreadStart(() => { try { XmlManager xmlManager = new XmlManager(this.DataManager); xmlManager.Save(DatabaseFilename); } catch (Exception ex) { isChanged = true; System.Windows.MessageBox.Show("An error has occured! Please make screenshot: \n" + ex.Message + "\n Error occured MenuSave."); } HideBusyDialog(); });
                         Thread saveThread = new Thread(myThreadDelegate);
                         saveThread.Start(); // this call is needed to actually start the second thread.
 
                     }));
 
-                    // Reset right away, while the save thread may still be writing.
+                    // Reset right away, while the save thread may still be writing; a failed save
+                    // sets it again.
                     isChanged = false;
                 }
                 else
@@ -1532,7 +1542,7 @@ namespace MediaBase
                             // sfd is captured by the lambda. Its FileName is read on the save
                             // thread after the dialog has closed.
                             ThreadStart myThreadDelegate =
-                            new ThreadStart(() => { XmlManager xmlManager = new XmlManager(this.DataManager); xmlManager.Save(sfd.FileName); DatabaseProperties.Filename = sfd.FileName; DatabaseFilename = sfd.FileName; isChanged = false; HideBusyDialog();});
+                            new ThreadStart(() => { try { XmlManager xmlManager = new XmlManager(this.DataManager); xmlManager.Save(sfd.FileName); DatabaseProperties.Filename = sfd.FileName; DatabaseFilename = sfd.FileName; isChanged = false; } catch (Exception ex) { System.Windows.MessageBox.Show("An error has occured! Please make screenshot: \n" + ex.Message + "\n Error occured MenuSaveAs."); } HideBusyDialog();});
                             Thread saveThread = new Thread(myThreadDelegate);
                             saveThread.Start(); // this call is needed to actually start the second thread.
 
@@ -2416,7 +2426,7 @@ namespace MediaBase
                     }
                     else
                     {
-                        // If this dialog is cancelled, the window still closes without saving.
+                        // If this dialog is cancelled, the window stays open.
                         SaveFileDialog sfd = new SaveFileDialog();
                         LocTextExtension locExt = new LocTextExtension("MediaBase:Language:FileFilterMediaDb");
 
@@ -2433,6 +2443,10 @@ namespace MediaBase
 
                                 xmlManager.Save(sfd.FileName);
                             }
+                        }
+                        if (isTrue != true)
+                        {
+                            e.Cancel = true;
                         }
                     }
 

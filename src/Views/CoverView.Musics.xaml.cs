@@ -41,6 +41,7 @@ namespace MediaBase.Views
 		{
 			mainview.IsFileToOpen = false;
 			mainview.IsItem = false;
+			mainview.IsWebsite = false;
 			if (e.AddedItems != null && e.AddedItems.Count>0)
 			{
 				if (((Music)e.AddedItems[0]).Website != null && ((Music)e.AddedItems[0]).Website != String.Empty)
@@ -141,7 +142,7 @@ namespace MediaBase.Views
         }
         public void visitWebsite(object sender, RoutedEventArgs e)
         {
-            if (ListViewControl.SelectedItem != null)
+            if (ListViewControl.SelectedItem != null && !string.IsNullOrEmpty(((EntryBase)ListViewControl.SelectedItem).Website))
             {
                 // Process.Start hands the Website string to the shell, which opens it with its
                 // default handler.

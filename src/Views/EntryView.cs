@@ -159,7 +159,7 @@ namespace MediaBase.Views
 
         public void visitWebsite(object sender, RoutedEventArgs e)
         {
-            if (Entries.SelectedItem != null)
+            if (Entries.SelectedItem != null && !string.IsNullOrEmpty(((EntryBase)Entries.SelectedItem).Website))
                 Process.Start(((EntryBase)Entries.SelectedItem).Website);
         }
 

@@ -28,10 +28,12 @@ namespace MediaBase.Views
         #region Public Methods
         void ListViewControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            mainview.IsWebsite = false;
+            mainview.IsItem = false;
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                // Assumes every list item is a Software. Flags are only raised here, never
-                // lowered.
+                // Assumes every list item is a Software. Both flags were lowered above and are
+                // raised again for the new selection.
                 if (((Software)e.AddedItems[0]).Website != null && ((Software)e.AddedItems[0]).Website != string.Empty)
                 {
                     mainview.IsWebsite = true;
@@ -124,9 +126,8 @@ namespace MediaBase.Views
         }
 
         public void visitWebsite(object sender, RoutedEventArgs e) {
-            if (ListViewControl.SelectedItem != null) {
-                // Opens the website with the shell's default handler. A null or empty Website
-                // throws here.
+            if (ListViewControl.SelectedItem != null && !string.IsNullOrEmpty(((EntryBase) ListViewControl.SelectedItem).Website)) {
+                // Opens the website with the shell's default handler.
                 Process.Start(((EntryBase) ListViewControl.SelectedItem).Website);
             }
         }

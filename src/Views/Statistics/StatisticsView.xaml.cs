@@ -80,10 +80,8 @@ namespace MediaBase.Views.Statistics
         {
           selectedItem = value;
           
-          // Printing becomes available with the first non-null selection; OnPrint reads
-          // selectedItem.
-          if( selectedItem != null )
-            IsPrintEnabled = true;
+          // Printing is available while an item is selected; OnPrint reads selectedItem.
+          IsPrintEnabled = selectedItem != null;
           
           // Kept in step with the selection; a null selection clears it.
           this.SelectedItemControl = value != null ? value.Control : null;

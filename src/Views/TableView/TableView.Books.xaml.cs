@@ -189,7 +189,7 @@ namespace MediaBase.Views.TableView
 
         public void visitWebsite(Object sender, RoutedEventArgs e)
         {
-            if (ListViewControl.SelectedItem != null)
+            if (ListViewControl.SelectedItem != null && !string.IsNullOrEmpty(((EntryBase)ListViewControl.SelectedItem).Website))
             {
                 // The shell opens the text with its default handler.
                 System.Diagnostics.Process.Start(((EntryBase)ListViewControl.SelectedItem).Website);

@@ -32,6 +32,9 @@ namespace MediaBase.Views.TableView
         }
 		private void ListViewControl_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
 		{
+			mainview.IsWebsite = false;
+			mainview.IsYouTube = false;
+			mainview.IsItem = false;
 			if (e.AddedItems != null && e.AddedItems.Count > 0)
 			{
 				// Website and trailer actions are flagged only for non-empty strings.
@@ -195,7 +198,7 @@ namespace MediaBase.Views.TableView
 
 		public void visitWebsite(object sender, RoutedEventArgs e)
 		{
-			if (ListViewControl.SelectedItem != null)
+			if (ListViewControl.SelectedItem != null && !string.IsNullOrEmpty(((EntryBase)ListViewControl.SelectedItem).Website))
 			{
 				System.Diagnostics.Process.Start(((EntryBase)this.ListViewControl.SelectedItem).Website);
 			}

@@ -228,7 +228,7 @@ namespace MediaBase.Views.TableView
 
         public void visitWebsite(Object sender, RoutedEventArgs e)
         {
-            if (ListViewControl.SelectedItem != null)
+            if (ListViewControl.SelectedItem != null && !string.IsNullOrEmpty(((Data.EntryBase)ListViewControl.SelectedItem).Website))
             {
                 // The shell opens the text with its default handler, so a web address goes to the
                 // browser and a file path to its associated program.

@@ -42,8 +42,9 @@ namespace MediaBase.Views.TableView
 
         void ListViewControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // IsWebsite is only ever set to true here, and only for an item with a non-empty
-            // Website.
+            // IsWebsite is set to true only for an item with a non-empty Website.
+            mainview.IsWebsite = false;
+            mainview.IsItem = false;
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
                 // Website?
@@ -182,7 +183,7 @@ namespace MediaBase.Views.TableView
 
         public void visitWebsite(object sender, RoutedEventArgs e)
         {
-            if (this.ListViewControl.SelectedItem != null)
+            if (this.ListViewControl.SelectedItem != null && !string.IsNullOrEmpty(((EntryBase)this.ListViewControl.SelectedItem).Website))
             {
                 System.Diagnostics.Process.Start(((EntryBase)this.ListViewControl.SelectedItem).Website);
             }
