@@ -51,7 +51,14 @@ namespace MediaBase.Views.Export
             new System.Threading.Thread(delegate()
             {
                 parentView.Dispatcher.BeginInvoke(new Action(() => { parentView.startExport_block(); }), DispatcherPriority.Normal);
-                new DataExportHTML().export(filename, template, this.Data);
+                try
+                {
+                    new DataExportHTML().export(filename, template, this.Data);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
                 parentView.Dispatcher.BeginInvoke(new Action(() => { parentView.endExport(); }), DispatcherPriority.Normal);
             }).Start();
         }

@@ -93,11 +93,17 @@ namespace MediaBase.Views.Export
                             // on the parent's dispatcher.
                             parentView.Dispatcher.BeginInvoke(new Action(() => { parentView.startExport_block(); }), DispatcherPriority.Normal);
                             //Export
-                            DataExportText export = new DataExportText();
-                            export.Export(filename, seperator, this.Data, checkedList);
+                            try
+                            {
+                                DataExportText export = new DataExportText();
+                                export.Export(filename, seperator, this.Data, checkedList);
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Windows.MessageBox.Show(ex.Message);
+                            }
 
-                            // This is posted only after Export returns; if Export throws, this
-                            // line is never reached.
+                            // This is posted after Export returns or fails.
                             parentView.Dispatcher.BeginInvoke(new Action(() => { parentView.endExport(); }), DispatcherPriority.Normal);
                         });
                         // A new Thread is a foreground thread, so the process keeps running until

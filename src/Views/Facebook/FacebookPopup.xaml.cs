@@ -38,11 +38,11 @@ namespace MediaBase.Views.Facebook
         private void WebBrowser_Navigated(object sender, System.Windows.Forms.WebBrowserNavigatedEventArgs e)
         {
             // Only the redirect page ends the dialog. The window closes there even when the URL
-            // carries no fragment.
+            // carries no token, e.g. an error response.
             if (WebBrowser.Url.AbsolutePath == "/mediabase/getID.php")
             {
                 var fragment = WebBrowser.Url.Fragment;
-                if (fragment != string.Empty)
+                if (fragment.Contains("#access_token="))
                 {
                     // Takes the text between "#access_token=" and the next "&", e.g.
                     // "#access_token=abc&expires_in=0" gives "abc".

@@ -31,8 +31,12 @@ namespace MediaBase.Views.Facebook
 
                 String value = popup.ShowDialog();
                 String id = value;
-                ((Data.Preferences)DataContext).FacebookID = id;
-                idValueLabel.Content = id;
+                // A popup closed without a key keeps the stored ID.
+                if (!string.IsNullOrEmpty(id))
+                {
+                    ((Data.Preferences)DataContext).FacebookID = id;
+                    idValueLabel.Content = id;
+                }
             }
             catch (Exception)
             {

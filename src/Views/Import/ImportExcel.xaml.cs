@@ -55,6 +55,9 @@ namespace MediaBase.Views.Import
                 if (result.Value && result.HasValue)
                 {
                     textBox1.Text = ofd.FileName;
+                    // The mapping of an earlier file goes, so only this file's sheets are offered.
+                    Source.Children.Clear();
+                    Destination.Children.Clear();
 
                     try
                     {

@@ -163,9 +163,14 @@ namespace MediaBase.Views.Import
                 StreamReader file = new System.IO.StreamReader(textBox1.Text, encodingObj);
 
                 // Only the first line is read; its parts become the column choices. An empty file
-                // gives null here, and EndsWith below throws.
+                // gives null here and has no columns to offer.
                 string record = file.ReadLine();
                 file.Close();
+                if (record == null)
+                {
+                    MessageBox.Show(MediaBase.Util.LangUtil.LocalizeName("MessageBoxErrorImportStructure"), MediaBase.Util.LangUtil.LocalizeName("MessageBoxCaptionImport"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 string[] recordArr;
 
 

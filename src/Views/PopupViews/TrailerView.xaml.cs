@@ -56,6 +56,7 @@ namespace MediaBase.Views.PopupViews
                 Storyboard sb = this.TryFindResource("OnMouseEnter") as Storyboard;
                 if (sb != null)
                 {
+                    sb.Completed -= new EventHandler(sbEnter_Completed);
                     sb.Completed += new EventHandler(sbEnter_Completed);
                     sb.Begin(this);
                 }
@@ -79,6 +80,7 @@ namespace MediaBase.Views.PopupViews
                 Storyboard sb = this.TryFindResource("OnMouseLeave") as Storyboard;
                 if (sb != null)
                 {
+                    sb.Completed -= new EventHandler(sbLeave_Completed);
                     sb.Completed += new EventHandler(sbLeave_Completed);
                     sb.Begin(this);
                 }

@@ -106,7 +106,12 @@ namespace MediaBase.Views.ScanView
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.visualWrap.Visibility = Visibility.Collapsed;
-            this.DialogResult = true;
+            // A failed transfer is shown, and the scan window stays open.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+            this.DialogResult = e.Error == null;
             this.Close();
         }
 

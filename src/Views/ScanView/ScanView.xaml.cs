@@ -158,7 +158,10 @@ namespace MediaBase.Views.ScanView {
     void mediaWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
       EnableUIElements();
 
-      if (!e.Cancelled) {
+      // A scan that failed shows its error instead of a result.
+      if (e.Error != null) {
+        MessageBox.Show(e.Error.Message);
+      } else if (!e.Cancelled) {
         ScanResult scanResult = new ScanResult(this, browser.structure, datamanager, isUpdateDB, isSimiliarCombine);
         bool? result = scanResult.ShowDialog();
         // Only a true result closes this window; otherwise it stays open for another scan.

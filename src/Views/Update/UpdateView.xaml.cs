@@ -52,10 +52,11 @@ namespace MediaBase.Views.Update
         /// <returns></returns>
         public bool checkUpdate()
         {
+            TcpClient tcpclient = null;
             try
             {
                 //connect to server
-                TcpClient tcpclient = new TcpClient(MediaBase.Properties.Settings.Default.UpdateServer, 3688);
+                tcpclient = new TcpClient(MediaBase.Properties.Settings.Default.UpdateServer, 3688);
 
                 tcpclient.ReceiveTimeout = 5000;
                 tcpclient.SendTimeout = 5000;
@@ -159,6 +160,13 @@ namespace MediaBase.Views.Update
                 this.UpdateSearch.Text = LocalizeName("UpdateNewVersionFailed");
                 this.UpdateIcon.Source = GetLogo("MediaBase.Bitmaps.Icons.RegisterUpdate.registerbad.png");
                 return false;
+            }
+            finally
+            {
+                if (tcpclient != null)
+                {
+                    tcpclient.Close();
+                }
             }
 
             return true;
