@@ -63,13 +63,10 @@ namespace MediaBase.Manager.Websearch.OGDB
             }
             else
             {
-                searchedKeywords = keywords;
-                //Replace spaces for the search method that will be used
-                keywords = Utils.PercentEncodeRfc3986(keywords).Replace("%20", "+");
-
                 Titlelist.Clear();
 
-                String webpage = URL + TITLESEARCHPREFIX + keywords;
+                //Replace spaces for the search method that will be used
+                String webpage = URL + TITLESEARCHPREFIX + Utils.PercentEncodeRfc3986(keywords).Replace("%20", "+");
                 //Read in the website as a string
                 String html = Utils.ReadURLToString(webpage);
                 //Now the string "html" should contain each result with links to the single
@@ -118,6 +115,8 @@ namespace MediaBase.Manager.Websearch.OGDB
                         Titlelist.Add(container);
                         html = html.Substring(res.Index + res.Length);
                     }
+                    // Kept only after a search that worked, so a failed one is fetched again.
+                    searchedKeywords = keywords;
                     return Titlelist;
                 }
                 catch
@@ -142,7 +141,6 @@ namespace MediaBase.Manager.Websearch.OGDB
             else
             {
                 Versionlist.Clear();
-                searchedVersionId = id;
 
                 String webpage = URL + TITLEPAGEPREFIX + id;
                 //Read in the website as a string
@@ -219,6 +217,7 @@ namespace MediaBase.Manager.Websearch.OGDB
                         Versionlist.Add(container);
                         html = html.Substring(res.Index + res.Length);
                     }
+                    searchedVersionId = id;
                     return Versionlist;
                 }
                 catch
