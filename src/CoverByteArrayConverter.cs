@@ -69,11 +69,6 @@ namespace MediaBase
 
                     image.EndInit();
 
-                    Image convimage = new Image();
-                    convimage.Source = image;
-
-
-
                     return image;
             }
             return null;

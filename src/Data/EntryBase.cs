@@ -696,7 +696,7 @@ namespace MediaBase.Data
             ExchangeContainer[LocalizeName("DataNotes")] = Notes;
             ExchangeContainer[LocalizeName("DataSeen")] = BoolToString(Seen);
             ExchangeContainer[LocalizeName("DataRating")] = Rating.ToString();
-            ExchangeContainer[LocalizeName("DataWebsite")] = Website.ToString();
+            ExchangeContainer[LocalizeName("DataWebsite")] = Website;
         }
 
         /// <summary>

@@ -94,30 +94,28 @@ namespace MediaBase.Manager
                 // element type instead.
                 writer.WriteStartElement(item.GetType().Name);
 
-                var properties = item.GetType().GetProperties().Select(k => k);
+                var properties = item.GetType().GetProperties();
                 foreach (var member in properties)
                 {
-                    var sets = member.GetValue(item, null);
-                    if (sets != null)
+                    var memberValue = member.GetValue(item, null);
+                    if (memberValue != null)
                     {
-                        if (sets.GetType() == typeof(string))
+                        if (memberValue.GetType() == typeof(string))
                         {
-                            writer.WriteElementString((member).Name, sets.ToString());
+                            writer.WriteElementString(member.Name, memberValue.ToString());
                         }
                         else
                         {
                             writer.WriteStartElement(member.Name);
-                            var sets2 = sets.GetType().GetProperties().Select(k => k);
-                            foreach (var member2 in sets2)
+                            foreach (var valueMember in memberValue.GetType().GetProperties())
                             {
-                                if (member2.PropertyType != typeof(string) && member2.PropertyType.FindInterfaces(interfaceFilter, "System.Collections.IEnumerable").Count() > 1)
+                                if (valueMember.PropertyType != typeof(string) && valueMember.PropertyType.FindInterfaces(interfaceFilter, "System.Collections.IEnumerable").Count() > 1)
                                 {
-                                    var val = member2.GetValue(sets, null);
-                                    SaveCollection((IEnumerable)val, writer, member2.Name);
+                                    SaveCollection((IEnumerable)valueMember.GetValue(memberValue, null), writer, valueMember.Name);
                                 }
                                 else
                                 {
-                                    writer.WriteElementString(member2.Name, member2.GetValue(sets, null).ToString());
+                                    writer.WriteElementString(valueMember.Name, valueMember.GetValue(memberValue, null).ToString());
                                 }
                             }
                             writer.WriteEndElement();                        

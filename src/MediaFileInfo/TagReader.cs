@@ -115,7 +115,7 @@ namespace MediaFileInfo
                     {
                         int version = (data[i + 1] >> 3) & 3;
                         int rate = Mpeg1SampleRates[rateIndex] >> (version == 3 ? 0 : version == 2 ? 1 : 2);
-                        return (long)(uint)BigEndian(data, tag + 8) * (mpeg1 ? 1152 : 576) * 1000 / rate;
+                        return (uint)BigEndian(data, tag + 8) * (mpeg1 ? 1152 : 576) * 1000 / rate;
                     }
                 }
                 long audioBytes = data.Length - i - (data.Length >= 128 && Encoding.ASCII.GetString(data, data.Length - 128, 3) == "TAG" ? 128 : 0);

@@ -21,16 +21,16 @@ namespace MediaBase.Manager.RatingManager
         {
             List<RatingComboBoxItem> ratinglist = new List<RatingComboBoxItem>();
             foreach(RatingGroup ratingG in RatingManager.RatingGroups)
-                if(ratingGroup.ToString() == ratingG.Locale)
+                if(ratingGroup == ratingG.Locale)
                 {
-                    foreach(RatingEntry rg in ratingG.RatingEntrys)
+                    foreach(RatingEntry ratingEntry in ratingG.RatingEntrys)
                     {
                         var rci = new RatingComboBoxItem();
-                        rci.RestrictionAge = rg.RestrictionAge;
+                        rci.RestrictionAge = ratingEntry.RestrictionAge;
                         WrapPanel p = new WrapPanel();
-                        p.Children.Add(rg.GetImage(8, 14));
+                        p.Children.Add(ratingEntry.GetImage(8, 14));
                         TextBlock t = new TextBlock();
-                        t.Text = rg.RestrictionAge;
+                        t.Text = ratingEntry.RestrictionAge;
                         p.Children.Add(t);
                         rci.Content = p;
                         ratinglist.Add(rci);
@@ -46,10 +46,10 @@ namespace MediaBase.Manager.RatingManager
             {
                 if (ratingG.Locale == locale)
                 {
-                    foreach (RatingEntry rg in ratingG.RatingEntrys)
+                    foreach (RatingEntry ratingEntry in ratingG.RatingEntrys)
                     {
-                        if (rg.RestrictionAge == RestrictionAge)
-                            return rg;
+                        if (ratingEntry.RestrictionAge == RestrictionAge)
+                            return ratingEntry;
                     }
                 }
             }
