@@ -107,8 +107,8 @@ namespace MediaBase.Manager.PrintManager
 
         public static FixedDocument CreateMyWPFControlReport(System.Windows.Controls.ItemCollection items, System.Windows.DataTemplate template, string title, int entryheight)
         {
-            // A width of 672 puts one entry per row across the full block.
-            return CreateMyWPFControlReport(items, template, title, entryheight, 672);
+            // The block's whole width puts one entry per row.
+            return CreateMyWPFControlReport(items, template, title, entryheight, (int)blockWidth);
         }
 
         public static FixedDocument CreateMyWPFControlReport(System.Windows.Controls.ItemCollection items, System.Windows.DataTemplate template, string title, int entryheight,int entrywidth)
