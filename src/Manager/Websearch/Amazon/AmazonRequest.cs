@@ -24,8 +24,8 @@ namespace MediaBase.Manager.Websearch.Amazon
         private string DESTINATION = MediaBase.Properties.Settings.Default.AmazonHost;
         private string SEARCHCATEGORY = "All";
 
-        private static string AWS_X = "YOUR_AWS_ACCESS_KEY_ID";
-        private static string AWS_Y = "YOUR_AWS_SECRET_KEY";
+        private static string AWS_ACCESS_KEY_ID = "YOUR_AWS_ACCESS_KEY_ID";
+        private static string AWS_SECRET_KEY = "YOUR_AWS_SECRET_KEY";
 
         private static string REQUEST_URI = "/onca/xml";
         private static string REQUEST_METHOD = "GET";
@@ -148,7 +148,7 @@ namespace MediaBase.Manager.Websearch.Amazon
         private string GetSignedAPIURL(IDictionary<string, string> request)
         {
             SortedDictionary<string, string> sortdict = new SortedDictionary<string, string>(request);
-            sortdict["AWSAccessKeyId"] = AWS_X;
+            sortdict["AWSAccessKeyId"] = AWS_ACCESS_KEY_ID;
             sortdict["Timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
             sortdict["Service"] = "AWSECommerceService";
             sortdict["Version"] = "2011-08-01";
@@ -168,7 +168,7 @@ namespace MediaBase.Manager.Websearch.Amazon
             signString.Append(AmazonRequest.REQUEST_METHOD).Append("\n").Append(this.DESTINATION).Append("\n").Append(AmazonRequest.REQUEST_URI).Append("\n").Append(query);
             string stringToSign = signString.ToString();
             byte[] bytesToSign = System.Text.Encoding.UTF8.GetBytes(stringToSign);
-            byte[] secretKeyBytes = System.Text.Encoding.UTF8.GetBytes(AWS_Y);
+            byte[] secretKeyBytes = System.Text.Encoding.UTF8.GetBytes(AWS_SECRET_KEY);
             HMAC hmacsha256 = new HMACSHA256(secretKeyBytes);
             byte[] hashBytes = hmacsha256.ComputeHash(bytesToSign);
             string signedCode = Convert.ToBase64String(hashBytes);

@@ -32,8 +32,6 @@ namespace MediaBase.Manager.Websearch.Google
         
         private string URL = MediaBase.Properties.Settings.Default.GoogleBooksUrl;
         
-        private string SEARCHTAG = "?q=";
-
         private string searchedKeywords { get; set; }
         
         private List<NameIdContainer> TitleList { get; set; }
@@ -52,8 +50,6 @@ namespace MediaBase.Manager.Websearch.Google
             else
             {
                 TitleList = new List<NameIdContainer>();
-                string queryUrl = URL + SEARCHTAG;
-                queryUrl += Utils.PercentEncodeRfc3986(keywords);
 
                 FeedQuery query = new FeedQuery();
 

@@ -68,20 +68,20 @@ namespace MediaBase.Manager.Websearch.Ozon
             Itemlist = doc.GetElementsByTagName("SearchItems");
             for (int i = 0; i < Itemlist.Count; i++)
             {
-                var vign = new NameIdContainer();
-                vign.Title = Itemlist[i]["Name"].InnerText;
+                var resultItem = new NameIdContainer();
+                resultItem.Title = Itemlist[i]["Name"].InnerText;
                 // Id is the item's position in Itemlist, e.g. "0" for the first result.
-                vign.Id = i.ToString();
-                TitleList.Add(vign);
+                resultItem.Id = i.ToString();
+                TitleList.Add(resultItem);
                 // Appends a distinguishing detail, giving "Name  [Detail]". A category containing
                 // "soft" adds Media; one containing "music" or "book" adds Author. These are
                 // substring tests, so one category can match more than one.
                 if (INDEX.Contains("soft"))
                 {
-                    XmlNode year = Itemlist[i]["Media"];
-                    if (year != null)
+                    XmlNode media = Itemlist[i]["Media"];
+                    if (media != null)
                     {
-                        vign.Title = vign.Title + "  [" + year.InnerText + "]";
+                        resultItem.Title = resultItem.Title + "  [" + media.InnerText + "]";
                     }
                 }
                 if (INDEX.Contains("music"))
@@ -89,7 +89,7 @@ namespace MediaBase.Manager.Websearch.Ozon
                     XmlNode author = Itemlist[i]["Author"];
                     if (author != null)
                     {
-                        vign.Title = vign.Title + "  [" + author.InnerText + "]";
+                        resultItem.Title = resultItem.Title + "  [" + author.InnerText + "]";
                     }
                 }
                 if (INDEX.Contains("book"))
@@ -97,7 +97,7 @@ namespace MediaBase.Manager.Websearch.Ozon
                     XmlNode author = Itemlist[i]["Author"];
                     if (author != null)
                     {
-                        vign.Title = vign.Title + "  [" + author.InnerText + "]";
+                        resultItem.Title = resultItem.Title + "  [" + author.InnerText + "]";
                     }
                 }
 
