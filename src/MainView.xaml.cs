@@ -730,7 +730,7 @@ namespace MediaBase
                 preferences.ViewState = "List";
 
                 // Queues a second idle step that puts the new view for the current section into
-                // scrollViewer1.
+                // viewHost.
                 SetViewSection();
             }));
         }
@@ -859,7 +859,7 @@ namespace MediaBase
                 {
                     case "ListViewGames":
                         {
-                            scrollViewer1.Content = ViewGames;
+                            viewHost.Content = ViewGames;
                             // Stored so the next start opens the same section.
                             this.preferences.ViewIdent = ViewIdent;
                             if (OutlookBar.SelectedSectionIndex != 3)
@@ -870,7 +870,7 @@ namespace MediaBase
 
                     case "ListViewMusics":
                         {
-                            scrollViewer1.Content = ViewMusics;
+                            viewHost.Content = ViewMusics;
                             this.preferences.ViewIdent = ViewIdent;
                             if (OutlookBar.SelectedSectionIndex != 0)
                                 OutlookBar.SelectedSectionIndex = 0;
@@ -879,7 +879,7 @@ namespace MediaBase
                         }
                     case "ListViewMovies":
                         {
-                            scrollViewer1.Content = ViewMovies;
+                            viewHost.Content = ViewMovies;
                             this.preferences.ViewIdent = ViewIdent;
                             if (OutlookBar.SelectedSectionIndex != 1)
                                 OutlookBar.SelectedSectionIndex = 1;
@@ -888,7 +888,7 @@ namespace MediaBase
                         }
                     case "ListViewBooks":
                         {
-                            scrollViewer1.Content = ViewBooks;
+                            viewHost.Content = ViewBooks;
                             this.preferences.ViewIdent = ViewIdent;
 
                             if (OutlookBar.SelectedSectionIndex != 2)
@@ -898,7 +898,7 @@ namespace MediaBase
                         }
                     case "ListViewSoftware":
                         {
-                            scrollViewer1.Content = ViewSoftware;
+                            viewHost.Content = ViewSoftware;
                             this.preferences.ViewIdent = ViewIdent;
 
                             if (OutlookBar.SelectedSectionIndex != 4)

@@ -9,10 +9,10 @@ namespace MediaBase.Views
     /// </summary>
     public partial class FreeDBSelectorView : Window
     {
-        public FreeDBSelectorView(Freedb.QueryResultCollection qrColl)
+        public FreeDBSelectorView(Freedb.QueryResultCollection results)
         {
             InitializeComponent();
-            this.listBox1.ItemsSource = qrColl;
+            this.resultListBox.ItemsSource = results;
         }
 
         public Freedb.QueryResult ShowQueryDialog()
@@ -20,12 +20,12 @@ namespace MediaBase.Views
             ShowDialog();
             // Without a selection, as after Abort or closing the window, the first result is
             // returned. An empty collection makes Items[0] throw.
-            return (Freedb.QueryResult)(this.listBox1.SelectedItem ?? this.listBox1.Items[0]);
+            return (Freedb.QueryResult)(this.resultListBox.SelectedItem ?? this.resultListBox.Items[0]);
         }
 
         private void entrySelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (this.listBox1.SelectedItem != null)
+            if (this.resultListBox.SelectedItem != null)
             {
                 // OK becomes enabled on the first selection and is never disabled again.
                 this.ok.IsEnabled = true;

@@ -183,9 +183,9 @@ namespace MediaBase.Views
         {
             if (ListViewControl.SelectedItem != null)
             {
-                EntryBase camb = ((EntryBase)ListViewControl.SelectedItem);
+                EntryBase entry = ((EntryBase)ListViewControl.SelectedItem);
                 // "Books" tells the recommender which category the entry comes from.
-                recommender.showRecommendation(camb, "Books");
+                recommender.showRecommendation(entry, "Books");
             }
         }
 

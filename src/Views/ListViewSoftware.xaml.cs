@@ -99,10 +99,10 @@ namespace MediaBase.Views
         public void showCover(object sender, RoutedEventArgs e) {
             try {
                 var ownWindow = new Window();
-                var currem = (EntryBase)ListViewControl.SelectedItem;
+                var entry = (EntryBase)ListViewControl.SelectedItem;
                 // No selection or no cover makes this throw. The catch below swallows it and no
                 // window appears. The window takes the image's size.
-                var bi = currem.GetConverted_BigImgJPG();
+                var bi = entry.GetConverted_BigImgJPG();
                 ownWindow.Width = bi.Width;
                 ownWindow.Height = bi.Height;
                 var img = new Image();

@@ -29,12 +29,12 @@ namespace MediaBase.Views
         {
             get
             {
-                return this.comboBox1;
+                return this.borrowerComboBox;
             }
 
             set
             {
-                this.comboBox1 = value;
+                this.borrowerComboBox = value;
             }
         }
 
@@ -82,7 +82,7 @@ namespace MediaBase.Views
             return ((ViewModels.MaskViewModel)DataContext).Book;
         }        
 
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void cancelButton_Click(object sender, RoutedEventArgs e)
         {
             // Cancel clears Entry. DialogResult stays unset, so a caller using ShowDialog gets
             // false.
@@ -90,7 +90,7 @@ namespace MediaBase.Views
             this.Close();
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void okButton_Click(object sender, RoutedEventArgs e)
         {
             // Setting DialogResult already closes a window opened with ShowDialog. It throws if
             // the window was shown modelessly.

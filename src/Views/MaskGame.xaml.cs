@@ -51,17 +51,17 @@ namespace MediaBase.Views
         /// Cancel drops the edited entry before closing. No DialogResult is set, so ShowDialog
         /// returns false to the caller.
         /// </summary>
-        void button2_Click(object sender, System.Windows.RoutedEventArgs e)
+        void cancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             Entry = null;
             this.Close();
         }
 
-        void button1_Click(object sender, System.Windows.RoutedEventArgs e)
+        void okButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // Enter on this default button leaves the focus in the box typed last; moving it here
             // makes that box hand its text to the entry before the mask closes.
-            button1.Focus();
+            okButton.Focus();
             // A true DialogResult is what lets the caller of ShowDialog tell OK apart from Cancel.
             DialogResult = true;
             this.Close();
@@ -123,7 +123,7 @@ namespace MediaBase.Views
         void borrowerClear_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // Setting -1 leaves the borrower box with no selection.
-            comboBox1.SelectedIndex = -1;
+            borrowerComboBox.SelectedIndex = -1;
         }
 
         private void ImportButton_Click(object sender, RoutedEventArgs e)

@@ -33,7 +33,7 @@ namespace MediaBase.Views
 
     /// <summary>
     /// These properties expose the XAML-named controls to AbstractMaskWindow under common names.
-    /// comboBox1 is the borrower box.
+    /// borrowerComboBox is the borrower box.
     /// </summary>
     public override ProgressBar RatingBar
     {
@@ -51,11 +51,11 @@ namespace MediaBase.Views
     {
       get
       {
-        return comboBox1;
+        return borrowerComboBox;
       }
       set
       {
-        comboBox1 = value;
+        borrowerComboBox = value;
       }
     }
 

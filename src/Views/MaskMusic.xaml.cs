@@ -49,8 +49,8 @@ namespace MediaBase.Views
 
         public override ComboBox BorrowerComboBox
         {
-            get { return comboBox1; }
-            set { comboBox1 = value; }
+            get { return borrowerComboBox; }
+            set { borrowerComboBox = value; }
         }
 
         public override Image CoverImage

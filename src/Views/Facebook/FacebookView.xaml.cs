@@ -78,7 +78,7 @@ namespace MediaBase.Views.Facebook
             manager.DeleteData((Data.Preferences)DataContext);
         }        
 
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void closeButton_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }

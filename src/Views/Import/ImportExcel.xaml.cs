@@ -34,13 +34,13 @@ namespace MediaBase.Views.Import
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             // This only warns when the typed path does not exist.
-            if (!File.Exists(textBox1.Text))
+            if (!File.Exists(fileTextBox.Text))
             {
                 MessageBox.Show(LangUtil.LocalizeName("MessageBoxOpenFileError"), "", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void browseButton_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
 
@@ -54,7 +54,7 @@ namespace MediaBase.Views.Import
                 // The import continues only when the dialog returned true.
                 if (result.Value && result.HasValue)
                 {
-                    textBox1.Text = ofd.FileName;
+                    fileTextBox.Text = ofd.FileName;
                     // The mapping of an earlier file goes, so only this file's sheets are offered.
                     Source.Children.Clear();
                     Destination.Children.Clear();
@@ -74,12 +74,12 @@ namespace MediaBase.Views.Import
                                 // Each sheet gets a disabled header item followed by its enabled
                                 // columns. In every combo box the sheet name then acts as a group
                                 // title that cannot be chosen.
-                                ExcelMappingItem item2 = new ExcelMappingItem();
+                                ExcelMappingItem sheetItem = new ExcelMappingItem();
 
-                                item2.SheetName = item;
-                                item2.IsEnabled = false;
+                                sheetItem.SheetName = item;
+                                sheetItem.IsEnabled = false;
 
-                                ds.Add(item2);
+                                ds.Add(sheetItem);
                                 // If a sheet's columns cannot be read, it keeps only its header
                                 // and the error is dropped.
                                 try
@@ -88,14 +88,14 @@ namespace MediaBase.Views.Import
                                     // the whole sheet is read to get them.
                                     DataTable dataTable = GetExcelColumnNames(item, ofd.FileName);
 
-                                    foreach (DataColumn item22 in dataTable.Columns)
+                                    foreach (DataColumn dataColumn in dataTable.Columns)
                                     {
-                                        ExcelMappingItem item3 = new ExcelMappingItem();
-                                        item3.IsEnabled = true;
-                                        item3.SheetName = item;
-                                        item3.Column = item22.ColumnName;
+                                        ExcelMappingItem columnItem = new ExcelMappingItem();
+                                        columnItem.IsEnabled = true;
+                                        columnItem.SheetName = item;
+                                        columnItem.Column = dataColumn.ColumnName;
 
-                                        ds.Add(item3);
+                                        ds.Add(columnItem);
                                     }
 
                                     dataTable.Dispose();
@@ -350,7 +350,7 @@ namespace MediaBase.Views.Import
                     if (((ComboBox)Destination.Children[i]).SelectedIndex != -1)
                     {
                         //get database source
-                        DataTable source = GetColumn(textBox1.Text, ((ExcelMappingItem)((ComboBoxItem)((ComboBox)Destination.Children[i]).SelectedItem).Content).SheetName, ((ExcelMappingItem)((ComboBoxItem)((ComboBox)Destination.Children[i]).SelectedItem).Content).Column);
+                        DataTable source = GetColumn(fileTextBox.Text, ((ExcelMappingItem)((ComboBoxItem)((ComboBox)Destination.Children[i]).SelectedItem).Content).SheetName, ((ExcelMappingItem)((ComboBoxItem)((ComboBox)Destination.Children[i]).SelectedItem).Content).Column);
 
 
 

@@ -86,23 +86,23 @@ namespace MediaBase.Views.Import
         {
             // Each group is exclusive, so at most one branch per group fires. An "Anderes:" choice
             // takes the TextBox text as it is, even when empty.
-            if (radioButton5.IsChecked == true)
+            if (separatorSemicolon.IsChecked == true)
                 Seperator = ";";
-            if (radioButton7.IsChecked == true)
+            if (separatorComma.IsChecked == true)
                 Seperator = ",";
-            if (radioButton6.IsChecked == true)
+            if (separatorTab.IsChecked == true)
                 Seperator = "\t";
-            if (radioButton8.IsChecked == true)
-                Seperator = textBox3.Text;
+            if (separatorOther.IsChecked == true)
+                Seperator = separatorOtherTextBox.Text;
 
-            if (radioButton1.IsChecked == true)
+            if (newItemSemicolon.IsChecked == true)
                 NewItem = ";";
-            if (radioButton2.IsChecked == true)
+            if (newItemComma.IsChecked == true)
                 NewItem = ",";
-            if (radioButton3.IsChecked == true)
+            if (newItemNewLine.IsChecked == true)
                 NewItem = "\n";
-            if (radioButton4.IsChecked == true)
-                NewItem = textBox2.Text;
+            if (newItemOther.IsChecked == true)
+                NewItem = newItemOtherTextBox.Text;
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace MediaBase.Views.Import
                 return new SortableObservableCollection<EntryBase>();
             // The path is read again here, so it can differ from the file whose first line built
             // the mapping.
-            string filename = textBox1.Text;
+            string filename = fileTextBox.Text;
             DataImportText importer;
             if (File.Exists(filename))
             {
@@ -151,7 +151,7 @@ namespace MediaBase.Views.Import
         private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             //Prüft, ob die unten genannte Datei existiert
-            if (File.Exists(textBox1.Text))
+            if (File.Exists(fileTextBox.Text))
             {
                 //Setzt die variablen
                 GetRadioButtonValues();
@@ -160,7 +160,7 @@ namespace MediaBase.Views.Import
                 SetEncoding();
 
                 //Datei zuweisen
-                StreamReader file = new System.IO.StreamReader(textBox1.Text, encodingObj);
+                StreamReader file = new System.IO.StreamReader(fileTextBox.Text, encodingObj);
 
                 // Only the first line is read; its parts become the column choices. An empty file
                 // gives null here and has no columns to offer.
@@ -184,7 +184,7 @@ namespace MediaBase.Views.Import
                     // Quoted names are split as the import splits the header, so the names
                     // offered here are the columns it reads.
                     if (record.Contains("\"") && Seperator != "\"")
-                        recordArr = new DataImportText(Seperator, textBox1.Text, encodingObj, Typ).ParseCSVLine(record, recordArr);
+                        recordArr = new DataImportText(Seperator, fileTextBox.Text, encodingObj, Typ).ParseCSVLine(record, recordArr);
                 }
                 else
                     throw new Exception();
@@ -224,11 +224,11 @@ namespace MediaBase.Views.Import
 
         /// <summary>
         /// Zeigt ein OpenFileDialog an und trägt den Dateipfad in die dafür vorgesehenen
-        /// TextBox TextBox1 ein.
+        /// TextBox fileTextBox ein.
         /// </summary>
         /// <param name="sender">Senderobject</param>
         /// <param name="e">RoutedEventArgs</param>
-        private void button1_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void browseButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // Configure open file dialog box
             OpenFileDialog dlg = new OpenFileDialog();
@@ -242,7 +242,7 @@ namespace MediaBase.Views.Import
                 // Process open file dialog box results
                 if (result == true)
                     // Open document
-                    textBox1.Text = dlg.FileName;
+                    fileTextBox.Text = dlg.FileName;
         }
     }
 }

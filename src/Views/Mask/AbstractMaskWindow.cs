@@ -13,13 +13,13 @@ namespace MediaBase.Views.Mask
 		/// <summary>
 		/// Cancel clears Entry, while the confirm handler sets DialogResult instead.
 		/// </summary>
-		protected void button2_Click(object sender, RoutedEventArgs e)
+		protected void cancelButton_Click(object sender, RoutedEventArgs e)
 		{
 			Entry = null;
 			Close();
 		}
 
-		protected void button1_Click(object sender, RoutedEventArgs e)
+		protected void okButton_Click(object sender, RoutedEventArgs e)
 		{
 			DialogResult = true;
 			Close();

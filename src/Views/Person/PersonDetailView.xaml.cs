@@ -26,11 +26,11 @@ namespace MediaBase.Views.Person
         public PersonDetailView(MediaBase.Data.Person p)
         {
             InitializeComponent();
-            textBox1.Text = p.SirName;
-            textBox2.Text = p.FirstName;
-            textBox3.Text = p.Address;
-            textBox4.Text = p.Telefon;
-            textBox5.Text = p.EMail;
+            surnameTextBox.Text = p.SirName;
+            firstNameTextBox.Text = p.FirstName;
+            addressTextBox.Text = p.Address;
+            telephoneTextBox.Text = p.Telefon;
+            emailTextBox.Text = p.EMail;
 
             this.Person = p;
         }
@@ -42,11 +42,11 @@ namespace MediaBase.Views.Person
             {
                 this.Person = new Data.Person();
             }
-            this.Person.SirName = textBox1.Text;
-            this.Person.FirstName = textBox2.Text;
-            this.Person.Address = textBox3.Text;
-            this.Person.Telefon = textBox4.Text;
-            this.Person.EMail = textBox5.Text;
+            this.Person.SirName = surnameTextBox.Text;
+            this.Person.FirstName = firstNameTextBox.Text;
+            this.Person.Address = addressTextBox.Text;
+            this.Person.Telefon = telephoneTextBox.Text;
+            this.Person.EMail = emailTextBox.Text;
 
             this.Close();
         }

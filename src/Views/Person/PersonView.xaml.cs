@@ -16,7 +16,7 @@ namespace MediaBase.Views.Person
 			InitializeComponent();
 		}
 
-		private void button4_Click(object sender, RoutedEventArgs e)
+		private void newPersonButton_Click(object sender, RoutedEventArgs e)
 		{
 			PersonDetailView personView = new PersonDetailView(this);
 			personView.ShowDialog();
@@ -26,7 +26,7 @@ namespace MediaBase.Views.Person
 			}
 		}
 
-		private void button5_Click(object sender, RoutedEventArgs e)
+		private void closeButton_Click(object sender, RoutedEventArgs e)
 		{
 			Close();
 		}
@@ -37,28 +37,28 @@ namespace MediaBase.Views.Person
 		/// </summary>
 		private void test(object sender, SelectionChangedEventArgs e)
 		{
-			listBox1.Items.Clear();
+			loanedMediaListBox.Items.Clear();
 
 			if (((DataManager)DataContext).PersonSelected != null)
 			{
 				foreach (EntryBase entry in ((DataManager)DataContext).PersonSelected.Entrys)
 				{
-					listBox1.Items.Add(entry);
+					loanedMediaListBox.Items.Add(entry);
 				}
-				button2.IsEnabled = true;
+				deletePersonButton.IsEnabled = true;
 				detailsPersonButton.IsEnabled = true;
 			}
 			else
 			{
-				button2.IsEnabled = false;
+				deletePersonButton.IsEnabled = false;
 				detailsPersonButton.IsEnabled = false;
 			}
 		}
 
-		private void listBox1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+		private void loanedMediaListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
 			// Returned needs a chosen loan; -1 means no selection.
-			deleteEntryButton.IsEnabled = listBox1.SelectedIndex != -1;
+			deleteEntryButton.IsEnabled = loanedMediaListBox.SelectedIndex != -1;
 		}
 
 		private void deleteEntryButton_Click(object sender, RoutedEventArgs e)
@@ -75,14 +75,14 @@ namespace MediaBase.Views.Person
 			{
 				// The list is filled by hand and does not follow Entrys, so it is rebuilt after
 				// the entry is unlinked.
-				EntryBase entry = (EntryBase)listBox1.SelectedItem;
+				EntryBase entry = (EntryBase)loanedMediaListBox.SelectedItem;
 				entry.Borrower = null;
 				((DataManager)DataContext).PersonSelected.Entrys.Remove(entry);
 				test(null, null);
 			}
 		}
 
-		private void button2_Click(object sender, RoutedEventArgs e)
+		private void deletePersonButton_Click(object sender, RoutedEventArgs e)
 		{
 			LocTextExtension messageExtension = new LocTextExtension("MediaBase:Language:MessageBoxPersonDelete");
 			string llMessageBoxPersonDelete = string.Empty;
@@ -90,12 +90,12 @@ namespace MediaBase.Views.Person
 			LocTextExtension captionExtension = new LocTextExtension("MediaBase:Language:MessageBoxPersonDeleteCaption");
 			string llMessageBoxPersonDeleteCaption = string.Empty;
 			captionExtension.ResolveLocalizedValue(out llMessageBoxPersonDeleteCaption);
-			MessageBoxResult chceck = MessageBox.Show(llMessageBoxPersonDelete, llMessageBoxPersonDeleteCaption, MessageBoxButton.YesNo, MessageBoxImage.Warning);
-			if (chceck == MessageBoxResult.Yes)
+			MessageBoxResult answer = MessageBox.Show(llMessageBoxPersonDelete, llMessageBoxPersonDeleteCaption, MessageBoxButton.YesNo, MessageBoxImage.Warning);
+			if (answer == MessageBoxResult.Yes)
 			{
 				// Every loaned entry is released first, so no entry still names the removed person
 				// as its borrower.
-				foreach (EntryBase entry in listBox1.Items)
+				foreach (EntryBase entry in loanedMediaListBox.Items)
 				{
 					entry.Borrower = null;
 				}

@@ -207,14 +207,14 @@ namespace MediaBase.Views.Update
 
             for (int i = 0; i < digitArray1.Count; i++)
             {
-                int intArray2 = int.Parse(digitArray2[i]);
-                int intArray1 = int.Parse(digitArray1[i]);
+                int number2 = int.Parse(digitArray2[i]);
+                int number1 = int.Parse(digitArray1[i]);
 
-                if (intArray2 > intArray1)
+                if (number2 > number1)
                 {
                     return true;
                 }
-                else if (intArray2 < intArray1)
+                else if (number2 < number1)
                 {
                     return false;
                 }

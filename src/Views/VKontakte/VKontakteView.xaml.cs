@@ -78,7 +78,7 @@ namespace MediaBase.Views.VKontakte
             manager.DeleteData((Data.Preferences)DataContext, friendsCheckBox.IsChecked.Value);
         }        
 
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void closeButton_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }
