@@ -3,7 +3,6 @@ using System.Windows.Data;
 using System.Windows.Media.Imaging;
 using MediaBase.Data;
 using System.IO;
-using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace MediaBase
